@@ -84,16 +84,30 @@ namespace TALNEVO.Tests
         public static List<string> Dialogs(Action act, DialogResult answer = DialogResult.OK)
         {
             List<string> texts = new List<string>();
+            Modal<frmShowMessage>(act, m =>
+            {
+                texts.Add(Get<Label>(m, "lblMessage").Text);
+                m.DialogResult = answer;
+            });
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs act while a timer hands each shown form of type T to answer once, as a user would
+        /// meet it; answer closes it (e.g. by setting DialogResult).
+        /// </summary>
+        public static void Modal<T>(Action act, Action<T> answer) where T : Form
+        {
+            HashSet<T> seen = new HashSet<T>();
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                foreach (frmShowMessage m in Application.OpenForms.OfType<frmShowMessage>().ToList())
+                foreach (T m in Application.OpenForms.OfType<T>().ToList())
                 {
-                    if (m.Visible)
+                    if (m.Visible && seen.Add(m))
                     {
-                        texts.Add(Get<Label>(m, "lblMessage").Text);
-                        m.DialogResult = answer;
+                        answer(m);
                     }
                 }
             };
@@ -107,7 +121,6 @@ namespace TALNEVO.Tests
                 timer.Stop();
                 timer.Dispose();
             }
-            return texts;
         }
     }
 
