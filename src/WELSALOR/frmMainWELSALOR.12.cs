@@ -520,14 +520,12 @@ namespace WELSALOR
                                     break;
                                 case "MinLoss":
                                     // Stored in hundredths, so "0.03" becomes 3. Inputs of 2.56
-                                    // and up no longer fit in the byte. Floating point error can
-                                    // land one below the expected value, since the cast truncates
-                                    // instead of rounding.
-                                    pmSave.SpliceTemp[i].bLossMin = (byte)(Convert.ToDouble(valTemp) * 100.0);
+                                    // and up no longer fit in the byte.
+                                    pmSave.SpliceTemp[i].bLossMin = (byte)Math.Round(Convert.ToDouble(valTemp) * 100.0);
                                     break;
                                 case "LossLimit":
                                     // Stored in hundredths like MinLoss, with the same byte limit.
-                                    pmSave.SpliceTemp[i].bLossLimit = (byte)(Convert.ToDouble(valTemp) * 100.0);
+                                    pmSave.SpliceTemp[i].bLossLimit = (byte)Math.Round(Convert.ToDouble(valTemp) * 100.0);
                                     break;
                                 case "CoreAngleLimit":
                                     // Stored in tenths, so "1.5" becomes 15.

@@ -187,10 +187,10 @@ namespace WELSALOR
                                 case "Min Loss":
                                     // Min loss and loss limit are stored in hundredths. For
                                     // example, "0.5" becomes 50.
-                                    pmSave.SpliceMode[i].bLossMin = (byte)(Convert.ToDouble(strValue) * 100);
+                                    pmSave.SpliceMode[i].bLossMin = (byte)Math.Round(Convert.ToDouble(strValue) * 100);
                                     break;
                                 case "Loss Limit":
-                                    pmSave.SpliceMode[i].bLossLimit = (byte)(Convert.ToDouble(strValue) * 100);
+                                    pmSave.SpliceMode[i].bLossLimit = (byte)Math.Round(Convert.ToDouble(strValue) * 100);
                                     break;
                                 case "Core Angle Limit":
                                     // Angle limits are stored in tenths. For example, "1.5"
