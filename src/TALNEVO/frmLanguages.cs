@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace TALNEVO
 {
     /// <summary>
-    /// Edits a language flag word (Lang Flag 0 or 1), one check box a bit. The names in the main
-    /// form's language list are not reachable from here, so each box is labelled by its bit.
+    /// Edits a language flag word (Lang Flag 0 or 1), one check box a bit, labelled with the
+    /// language's name from the main form's language list, or by its bit past that list.
     /// </summary>
     public class frmLanguages : Form
     {
@@ -17,10 +17,11 @@ namespace TALNEVO
         public frmLanguages(int index, string flags)
         {
             uValue = Convert.ToUInt32(flags, 16);
+            string[] names = WELSALOR.frmMainWELSALOR.str_Language;
             for (int i = 0; i < chkBits.Length; i++)
             {
                 chkBits[i] = new CheckBox();
-                chkBits[i].Text = "Bit " + i;
+                chkBits[i].Text = (i < names.Length) ? names[i] : "Bit " + i;
                 chkBits[i].Checked = ((uValue >> i) & 1) != 0;
                 chkBits[i].SetBounds(10 + (i / 8) * 90, 10 + (i % 8) * 25, 85, 22);
                 Controls.Add(chkBits[i]);

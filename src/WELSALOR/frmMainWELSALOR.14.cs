@@ -1296,9 +1296,10 @@ namespace WELSALOR
 
             tabStruct[] SpMode = SpMode_Table;
 
-            // Display-only rows are not checked. Text rows are limited to max characters, not
-            // counting NUL characters. Every other row must parse as a number within min and max.
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            // Display-only, on/off and list rows are not checked. Text rows are limited to max
+            // characters, not counting NUL characters. Every other row must parse as a number
+            // within min and max.
+            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || SpMode[g_CurRow].type == 8 || SpMode[g_CurRow].type == 9)
             {
                 return;
             }
@@ -1411,7 +1412,7 @@ namespace WELSALOR
 
             tabStruct[] htmode = HtMode_Table;
 
-            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || htmode[g_CurRow].type == 8 || htmode[g_CurRow].type == 9)
             {
                 return;
             }

@@ -479,6 +479,7 @@ namespace WELSALOR
             // 
             // picBoxNew
             // 
+            this.picBoxNew.Enabled = false;
             this.picBoxNew.Location = new System.Drawing.Point(10, 640);
             this.picBoxNew.Name = "picBoxNew";
             this.picBoxNew.Size = new System.Drawing.Size(64, 48);
@@ -488,6 +489,7 @@ namespace WELSALOR
             // 
             // picBoxDel
             // 
+            this.picBoxDel.Enabled = false;
             this.picBoxDel.Location = new System.Drawing.Point(82, 640);
             this.picBoxDel.Name = "picBoxDel";
             this.picBoxDel.Size = new System.Drawing.Size(64, 48);

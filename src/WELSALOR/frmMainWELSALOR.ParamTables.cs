@@ -19,7 +19,7 @@ namespace WELSALOR
         private static readonly string[] str_Sm80 = { "Enable", "Disable" };
         // Entry 0 is stored as 0x5A, entry 1 as 0xFF.
         private static readonly string[] str_FocMotAlter = { "Altered", "Normal" };
-        private static readonly string[] str_Language = { "English", "Chinese", "Russian", "Spanish", "Portuguese", "French", "Turkish", "Korean" };
+        internal static readonly string[] str_Language = { "English", "Chinese", "Russian", "Spanish", "Portuguese", "French", "Turkish", "Korean" };
 
         private static readonly tabStruct[] UserInfo_Table = ByteRows(new tabStruct[]
         {
