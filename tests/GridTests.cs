@@ -112,6 +112,10 @@ namespace TALNEVO.Tests
                 Assert.Equal(0, pm.SpliceMode[5].bModeLock);
                 Assert.Equal(2, pm.SpliceMode[2].bModeIndex);
                 Assert.Equal(1, pm.SpliceMode[2].bModeLock);
+                // The pasted mode has a name of its own: naming it leaves the source's name alone.
+                sp[5, 1].Value = "ABC";
+                Assert.Equal(0, UI.Call(main, "CheckSpliceModeGrid", sp, pm));
+                Assert.NotEqual("ABC", System.Text.Encoding.ASCII.GetString(UI.Get<ParameterModule>(main, "pmSave").SpliceMode[2].ModeName, 0, 3));
 
                 // On another grid the copied column cannot be pasted.
                 UI.Click(UI.Get<PictureBox>(main, "picBoxHeaterMode"));

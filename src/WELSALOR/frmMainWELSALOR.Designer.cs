@@ -434,6 +434,7 @@ namespace WELSALOR
             // 
             // picBoxSend
             // 
+            this.picBoxSend.Enabled = false;
             this.picBoxSend.Location = new System.Drawing.Point(624, 44);
             this.picBoxSend.Name = "picBoxSend";
             this.picBoxSend.Size = new System.Drawing.Size(64, 48);
@@ -452,6 +453,7 @@ namespace WELSALOR
             // 
             // picBoxSave
             // 
+            this.picBoxSave.Enabled = false;
             this.picBoxSave.Location = new System.Drawing.Point(768, 44);
             this.picBoxSave.Name = "picBoxSave";
             this.picBoxSave.Size = new System.Drawing.Size(64, 48);
@@ -461,6 +463,7 @@ namespace WELSALOR
             // 
             // picBoxSaveRecord
             // 
+            this.picBoxSaveRecord.Enabled = false;
             this.picBoxSaveRecord.Location = new System.Drawing.Point(840, 44);
             this.picBoxSaveRecord.Name = "picBoxSaveRecord";
             this.picBoxSaveRecord.Size = new System.Drawing.Size(64, 48);
@@ -499,6 +502,7 @@ namespace WELSALOR
             // 
             // picBoxInit
             // 
+            this.picBoxInit.Enabled = false;
             this.picBoxInit.Location = new System.Drawing.Point(154, 640);
             this.picBoxInit.Name = "picBoxInit";
             this.picBoxInit.Size = new System.Drawing.Size(64, 48);
@@ -1467,7 +1471,7 @@ namespace WELSALOR
             {
                 if (p.SpliceMode[i].bModeDefine == 0)
                 {
-                    p.SpliceMode[i] = p.SpliceTemp[0];
+                    p.SpliceMode[i] = (SPLICE)TALNEVO.BeltarixUtils.BytesToStruct(TALNEVO.BeltarixUtils.StructToBytes(p.SpliceTemp[0]), typeof(SPLICE));
                     break;
                 }
             }
@@ -1487,7 +1491,7 @@ namespace WELSALOR
             {
                 if (p.HeaterMode[i].bModeDefine == 0)
                 {
-                    p.HeaterMode[i] = p.HeaterTemp[0];
+                    p.HeaterMode[i] = (HEATER)TALNEVO.BeltarixUtils.BytesToStruct(TALNEVO.BeltarixUtils.StructToBytes(p.HeaterTemp[0]), typeof(HEATER));
                     break;
                 }
             }
@@ -1507,7 +1511,7 @@ namespace WELSALOR
             {
                 if (p.SpliceTemp[i].bModeDefine == 0)
                 {
-                    p.SpliceTemp[i] = p.SpliceTemp[0];
+                    p.SpliceTemp[i] = (SPLICE)TALNEVO.BeltarixUtils.BytesToStruct(TALNEVO.BeltarixUtils.StructToBytes(p.SpliceTemp[0]), typeof(SPLICE));
                     break;
                 }
             }
@@ -1525,7 +1529,7 @@ namespace WELSALOR
             {
                 if (p.HeaterTemp[i].bModeDefine == 0)
                 {
-                    p.HeaterTemp[i] = p.HeaterTemp[0];
+                    p.HeaterTemp[i] = (HEATER)TALNEVO.BeltarixUtils.BytesToStruct(TALNEVO.BeltarixUtils.StructToBytes(p.HeaterTemp[0]), typeof(HEATER));
                     break;
                 }
             }

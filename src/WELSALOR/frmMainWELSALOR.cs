@@ -491,7 +491,7 @@ namespace WELSALOR
             {
                 case 0: //splice mode
                     {
-                        p.SpliceMode[i] = p.SpliceMode[iOldColForPaste];
+                        p.SpliceMode[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceMode[iOldColForPaste]), typeof(SPLICE));
                         // The pasted entry takes the target column's index as its own.
                         // Convert.ToByte throws for columns above 255.
                         p.SpliceMode[i].bModeIndex = Convert.ToByte(i);
@@ -505,7 +505,7 @@ namespace WELSALOR
                     }
                 case 1: //heater mode
                     {
-                        p.HeaterMode[i] = p.HeaterMode[iOldColForPaste];
+                        p.HeaterMode[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterMode[iOldColForPaste]), typeof(HEATER));
                         p.HeaterMode[i].bModeIndex = Convert.ToByte(i);
                         p.HeaterMode[i].bModeLock = 0;
                         FillHtModeCol(Grid, p, i);
@@ -513,13 +513,13 @@ namespace WELSALOR
                     }
                 case 11: //splice temp
                     {
-                        p.SpliceTemp[i] = p.SpliceTemp[iOldColForPaste];
+                        p.SpliceTemp[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceTemp[iOldColForPaste]), typeof(SPLICE));
                         FillSpTempCol(Grid, p, i);
                         break;
                     }
                 case 12: //heater temp
                     {
-                        p.HeaterTemp[i] = p.HeaterTemp[iOldColForPaste];
+                        p.HeaterTemp[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterTemp[iOldColForPaste]), typeof(HEATER));
                         FillHtTempCol(Grid, p, i);
                         break;
                     }
