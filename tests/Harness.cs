@@ -152,7 +152,8 @@ namespace TALNEVO.Tests
         /// <summary>Starts the stand-in with the files as they are now and the given options.</summary>
         public Splicer Run(string options = "")
         {
-            splicer = Process.Start("python3", Root + "/stubs/splicer/splicer.py " + Dir + "/splicer " + Param + " " + Records + " " + options);
+            splicer = Process.Start("sh", "-c \"exec python3 " + Root + "/stubs/splicer/splicer.py " + Dir + "/splicer " + Param + " " + Records
+                + " " + options + " > " + Dir + "/splicer.log 2>&1\"");
             System.Threading.Thread.Sleep(300);
             return this;
         }
