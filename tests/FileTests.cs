@@ -108,7 +108,7 @@ namespace TALNEVO.Tests
                     byte[] b = new byte[128];
                     b[0] = (byte)(5 + i);
                     Encoding.ASCII.GetBytes("Lab " + i).CopyTo(b, 36);
-                    records[i] = FromBytes<StorageRecord>(b);
+                    records[i] = UI.Struct<StorageRecord>(b);
                 }
                 UI.Set(main, "RecordMessages", records);
                 UI.Set(main, "byteLength", 2);
@@ -152,7 +152,7 @@ namespace TALNEVO.Tests
                 EditTests.Type(sp, 0, 17, "7");
                 UI.Click(UI.Get<PictureBox>(main, "picBoxHeaterMode"));
                 byte[] temp = File.ReadAllBytes(Path.Combine(Application.StartupPath, "template", "F12Temp"));
-                Assert.Equal(57, FromBytes<ParameterModule>(temp).SpliceMode[0].bKerfOff);
+                Assert.Equal(57, UI.Struct<ParameterModule>(temp).SpliceMode[0].bKerfOff);
                 Assert.Equal((ushort)180, UI.Get<DataGridView>(main, "dgvHtMode")[0, 4].Value);
 
                 UI.Click(UI.Get<PictureBox>(main, "picBoxSpliceMode"));
@@ -171,7 +171,7 @@ namespace TALNEVO.Tests
         /// </summary>
         internal static string ParFile(frmMainWELSALOR main)
         {
-            ParameterModule p = FromBytes<ParameterModule>(new byte[Marshal.SizeOf(typeof(ParameterModule))]);
+            ParameterModule p = UI.Struct<ParameterModule>(new byte[Marshal.SizeOf(typeof(ParameterModule))]);
             SPLICE[] sp = p.SpliceMode;
             sp[0].bModeDefine = 1;
             sp[0].bLeftFocus = 12;
@@ -183,13 +183,13 @@ namespace TALNEVO.Tests
             sp[2].arcFuseArc.wTimeCount = 1500;
             foreach (int i in new[] { 0, 2 })
             {
-                sp[i].DataCrc = (uint)UI.Call(main, "crc32c", Bytes(sp[i]), 124);
+                sp[i].DataCrc = (uint)UI.Call(main, "crc32c", UI.Bytes(sp[i]), 124);
             }
             p.HeaterMode[0].bModeDefine = 1;
             p.HeaterMode[0].bHeaterContrl = 2;
             p.HeaterMode[0].wHeaterTemp = 180;
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".par");
-            File.WriteAllBytes(file, Bytes(p));
+            File.WriteAllBytes(file, UI.Bytes(p));
             return file;
         }
 
@@ -197,28 +197,6 @@ namespace TALNEVO.Tests
         internal static void Open(frmMainWELSALOR main, string file)
         {
             UI.Call(main, "OpenParFile", file, UI.Get<string>(main, "m_curLangFile"), true);
-        }
-
-        static T FromBytes<T>(byte[] b)
-        {
-            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
-            try
-            {
-                return (T)Marshal.PtrToStructure(h.AddrOfPinnedObject(), typeof(T));
-            }
-            finally
-            {
-                h.Free();
-            }
-        }
-
-        static byte[] Bytes(object o)
-        {
-            byte[] b = new byte[Marshal.SizeOf(o)];
-            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
-            Marshal.StructureToPtr(o, h.AddrOfPinnedObject(), false);
-            h.Free();
-            return b;
         }
 
         /// <summary>

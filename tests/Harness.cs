@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WELSALOR;
 
@@ -69,6 +70,34 @@ namespace TALNEVO.Tests
         public static void Set(object o, string name, object value)
         {
             o.GetType().GetField(name, All).SetValue(o, value);
+        }
+
+        /// <summary>A struct read from its byte image, as the program's BytesToStruct does.</summary>
+        public static T Struct<T>(byte[] b)
+        {
+            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
+            try
+            {
+                return (T)Marshal.PtrToStructure(h.AddrOfPinnedObject(), typeof(T));
+            }
+            finally
+            {
+                h.Free();
+            }
+        }
+
+        public static T Zero<T>()
+        {
+            return Struct<T>(new byte[Marshal.SizeOf(typeof(T))]);
+        }
+
+        public static byte[] Bytes(object o)
+        {
+            byte[] b = new byte[Marshal.SizeOf(o)];
+            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
+            Marshal.StructureToPtr(o, h.AddrOfPinnedObject(), false);
+            h.Free();
+            return b;
         }
 
         /// <summary>Raises a control's Click as a mouse click would, through its joined handler.</summary>

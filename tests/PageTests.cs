@@ -14,25 +14,6 @@ namespace TALNEVO.Tests
     {
         static readonly string Template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "template");
 
-        static T Struct<T>(byte[] b)
-        {
-            IntPtr p = Marshal.AllocHGlobal(b.Length);
-            Marshal.Copy(b, 0, p, b.Length);
-            T t = (T)Marshal.PtrToStructure(p, typeof(T));
-            Marshal.FreeHGlobal(p);
-            return t;
-        }
-
-        static byte[] Bytes(object o)
-        {
-            byte[] b = new byte[Marshal.SizeOf(o)];
-            IntPtr p = Marshal.AllocHGlobal(b.Length);
-            Marshal.StructureToPtr(o, p, false);
-            Marshal.Copy(p, b, 0, b.Length);
-            Marshal.FreeHGlobal(p);
-            return b;
-        }
-
         static byte[] Block(params uint[] v)
         {
             byte[] b = new byte[128];
@@ -44,15 +25,10 @@ namespace TALNEVO.Tests
             return b;
         }
 
-        static ParameterModule Zero()
-        {
-            return Struct<ParameterModule>(new byte[Marshal.SizeOf(typeof(ParameterModule))]);
-        }
-
         /// <summary>Checks the 124 data bytes and that DataCrc is the CRC-32C the form computes.</summary>
         static void SameTable(frmMainWELSALOR main, byte[] expected, object table)
         {
-            byte[] b = Bytes(table);
+            byte[] b = UI.Bytes(table);
             Assert.Equal(expected.Take(124), b.Take(124));
             Assert.Equal(UI.Call(main, "crc32c", expected, 124), BitConverter.ToUInt32(b, 124));
         }
@@ -73,8 +49,8 @@ namespace TALNEVO.Tests
                 Encoding.ASCII.GetBytes("Mode").CopyTo(b, 70);
                 Encoding.ASCII.GetBytes("Note text").CopyTo(b, 78);
                 b[100] = 77;
-                ParameterModule p = Zero();
-                p.SpliceMode[0] = Struct<SPLICE>(b);
+                ParameterModule p = UI.Zero<ParameterModule>();
+                p.SpliceMode[0] = UI.Struct<SPLICE>(b);
                 // The check reads back only defined modes, into pmSave.
                 UI.Get<ParameterModule>(main, "pmSave").SpliceMode[0].bModeDefine = 1;
 
@@ -99,9 +75,9 @@ namespace TALNEVO.Tests
             {
                 byte[] user = Block(1, 2, 3, 4, 5, 6, 0x7E810800, 4294967295);
                 byte[] sys = Block(10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 1013, 8000, 9965, 20, 21, 22, 23, 1);
-                ParameterModule p = Zero();
-                p.UserInfoParameter[0] = Struct<USERINFO>(user);
-                p.FactroyParameter.FactorSysPar = Struct<TABLEFACTORYSYS>(sys);
+                ParameterModule p = UI.Zero<ParameterModule>();
+                p.UserInfoParameter[0] = UI.Struct<USERINFO>(user);
+                p.FactroyParameter.FactorSysPar = UI.Struct<TABLEFACTORYSYS>(sys);
                 DataGridView[] grids = UI.Get<DataGridView[]>(main, "parTabGrids");
                 string lang = UI.Get<string>(main, "m_curLangFile");
 
@@ -158,7 +134,7 @@ namespace TALNEVO.Tests
             frmMainWELSALOR main = UI.OpenMain();
             try
             {
-                StorageRecord r = Struct<StorageRecord>(new byte[128]);
+                StorageRecord r = UI.Struct<StorageRecord>(new byte[128]);
                 r.arcPreheatArc.wTimeCount = 180;
                 r.arcFuseArc.bTimeUnit = 1;
                 r.arcFuseArc.wTimeCount = 2;
@@ -219,7 +195,7 @@ namespace TALNEVO.Tests
                 }));
                 // User info to machine: the checked pages hold the file's tables, CRCs included.
                 byte[] file = File.ReadAllBytes(Path.Combine(Template, "F12Default"));
-                Assert.Equal(file.Take(3200), Bytes(UI.Get<ParameterModule>(main, "pmSave")).Take(3200));
+                Assert.Equal(file.Take(3200), UI.Bytes(UI.Get<ParameterModule>(main, "pmSave")).Take(3200));
             }
             finally
             {

@@ -20,7 +20,7 @@ namespace TALNEVO.Tests
         static Splicer Start(string options)
         {
             Splicer s = new Splicer();
-            RecParameterModule pm = Zero<RecParameterModule>();
+            RecParameterModule pm = UI.Zero<RecParameterModule>();
             pm.SpliceMode[0].bModeDefine = 1;
             pm.SpliceMode[0].ModeName = Text("SM-Auto", 8);
             pm.SpliceMode[0].bTargetLoss = 3;
@@ -29,34 +29,13 @@ namespace TALNEVO.Tests
             pm.HeaterMode[0].ModeName = Text("60mm", 8);
             pm.HeaterMode[0].bHeaterContrl = 2;
             pm.HeaterMode[0].wHeaterTemp = 190;
-            File.WriteAllBytes(s.Param, Bytes(pm));
-            StorageRecord r = Zero<StorageRecord>();
+            File.WriteAllBytes(s.Param, UI.Bytes(pm));
+            StorageRecord r = UI.Zero<StorageRecord>();
             r.bLossValue = 2;
-            byte[] first = Bytes(r);
+            byte[] first = UI.Bytes(r);
             r.bLossValue = 35;
-            File.WriteAllBytes(s.Records, first.Concat(Bytes(r)).ToArray());
+            File.WriteAllBytes(s.Records, first.Concat(UI.Bytes(r)).ToArray());
             return s.Run(options);
-        }
-
-        static T Zero<T>()
-        {
-            return FromBytes<T>(new byte[Marshal.SizeOf(typeof(T))]);
-        }
-
-        static T FromBytes<T>(byte[] b)
-        {
-            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
-            try { return (T)Marshal.PtrToStructure(h.AddrOfPinnedObject(), typeof(T)); }
-            finally { h.Free(); }
-        }
-
-        static byte[] Bytes(object o)
-        {
-            byte[] b = new byte[Marshal.SizeOf(o)];
-            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
-            try { Marshal.StructureToPtr(o, h.AddrOfPinnedObject(), false); }
-            finally { h.Free(); }
-            return b;
         }
 
         static byte[] Text(string s, int n)
@@ -131,7 +110,7 @@ namespace TALNEVO.Tests
 
                 loss.Value = "0.5";
                 Assert.Equal(new[] { "Write to machine OK" }, Click(main, "picBoxSend"));
-                RecParameterModule pm = FromBytes<RecParameterModule>(File.ReadAllBytes(splicer.Param));
+                RecParameterModule pm = UI.Struct<RecParameterModule>(File.ReadAllBytes(splicer.Param));
                 Assert.Equal(5, pm.SpliceMode[0].bTargetLoss);
                 Assert.Equal("SM-Auto\0", Encoding.ASCII.GetString(pm.SpliceMode[0].ModeName));
                 Assert.Equal(190, pm.HeaterMode[0].wHeaterTemp);
