@@ -43,8 +43,7 @@ namespace WELSALOR
 
     public enum ShowMessage
     {
-        MB_OK = 1,
-        MB_OKCANCEL = 2
+        MB_OK = 1
     }
 
     public enum curGridView
