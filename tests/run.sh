@@ -24,7 +24,8 @@ export MONO_IOMAP=all
 # The runner sits beside the tests, so Application.StartupPath is the folder that holds the
 # program's template/ and images/.
 out_dir=tests/bin/Debug/net48
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$out_dir/"
+pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+cp "$pkgs"/xunit.runner.console/2.9.3/tools/net48/* "$out_dir/"
 out=$(mktemp)
 set +e
 xvfb-run -a mono "$out_dir/xunit.console.exe" "$out_dir/TALNEVO.Tests.dll" -parallel none "$@" 2>&1 | tee "$out"
