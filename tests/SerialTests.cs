@@ -140,6 +140,25 @@ namespace TALNEVO.Tests
         }
 
         [Fact]
+        public void UnlockSendsTheUnlockCommandAfterTheHandshake()
+        {
+            using (Splicer splicer = Start(""))
+            try
+            {
+                frmMainWELSALOR main = UI.OpenMain(splicer.Port);
+                Assert.Empty(Click(main, "pictureUnlock"));
+                Thread.Sleep(200);
+                string log = File.ReadAllText(Path.Combine(splicer.Dir, "splicer.log"));
+                Assert.Contains("command 10\ncommand 0F", log);
+                Assert.False(UI.Get<SerialPort>(main, "serialPort").IsOpen);
+            }
+            finally
+            {
+                UI.CloseAll();
+            }
+        }
+
+        [Fact]
         public void RecWithoutAnswerShowsSplicerNotRespond()
         {
             using (Splicer splicer = Start("--silent"))

@@ -665,6 +665,24 @@ namespace WELSALOR
             ChangeBtnFace(12, 1);
         }
 
+        //Unlock button: sends the unlock command
+        private void pictureUnlock_Click(object sender, System.EventArgs e)
+        {
+            ChangeBtnFlash(18);
+            ChangeBtnEnable(false);
+
+            if (StartLinuxCom() != 0)
+            {
+                ChangeBtnEnable(true);
+                CloseComPort();
+                return;
+            }
+
+            UnlockMachine();
+            ChangeBtnEnable(true);
+            CloseComPort();
+        }
+
         //初始化参数的按钮
         private void picBoxInit_Click(object sender, System.EventArgs e)
         {

@@ -533,6 +533,7 @@ namespace WELSALOR
             this.pictureUnlock.Location = new System.Drawing.Point(370, 640);
             this.pictureUnlock.Name = "pictureUnlock";
             this.pictureUnlock.Size = new System.Drawing.Size(64, 48);
+            this.pictureUnlock.Click += new System.EventHandler(this.pictureUnlock_Click);
             // 
             // picBoxSetLang
             // 
