@@ -223,12 +223,29 @@ namespace TALNEVO.Tests
 
                 map.SetValue(name, splicer.Port);
                 Assert.True(util.isAvailableCom());
-                byte[] image = null;
-                ManualResetEventSlim done = new ManualResetEventSlim();
-                util.OnePackDataReceived += (s, e) => { image = image ?? e.ReadDate; done.Set(); };
+                byte[] image = null, last = null;
+                int images = 0;
+                util.OnePackDataReceived += (s, e) => { image = image ?? e.ReadDate; last = e.ReadDate; images++; };
                 util.Run();
-                Assert.True(done.Wait(60000));
+                Assert.True(SpinWait.SpinUntil(() => images > 0, 60000));
                 Assert.Equal(screen, image);
+
+                // A stray byte runs one packet over its length; the images after it come whole.
+                int seen = images;
+                using (FileStream device = new FileStream(splicer.Dir + "/splicer", FileMode.Open, FileAccess.Write))
+                {
+                    device.WriteByte(0x55);
+                }
+                Assert.True(SpinWait.SpinUntil(() => images >= seen + 3, 60000));
+                Assert.Equal(screen, last);
+
+                // Closed, found again and run again, it delivers images again.
+                util.Close();
+                Assert.True(util.isAvailableCom());
+                seen = images;
+                util.Run();
+                Assert.True(SpinWait.SpinUntil(() => images > seen, 60000));
+                Assert.Equal(screen, last);
             }
             finally
             {

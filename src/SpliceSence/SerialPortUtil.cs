@@ -125,10 +125,10 @@ namespace SpliceSence
                                 //读取数据到指定大小的缓冲区
                                 sp.Read(buffer, 0, bytesToRead);
                                 bufferTest.AddRange(buffer);
-                                // Requires the accumulated bytes to hit exactly one packet length;
-                                // if a read overshoots 12848 the count never equals it again and
-                                // no packet is taken.
-                                if (bufferTest.Count == packLength)
+                                // Takes a packet once the accumulated bytes reach its length; a
+                                // read that overshoots 12848 (a stray byte) is taken too and the
+                                // bytes past the packet are dropped.
+                                if (bufferTest.Count >= packLength)
                                 {
                                     if (bFirstRec)
                                     {
@@ -296,9 +296,13 @@ namespace SpliceSence
                     }
                     catch (Exception)
                     {
-
+                        if (sp.IsOpen)
+                        {
+                            sp.Close();
+                        }
                     }
                 }
+                reg.Close();
             }
             return result;
         }
@@ -313,6 +317,10 @@ namespace SpliceSence
             }
             lock (loc)
             {
+                // A run after Close starts from a new image.
+                bFirstRec = true;
+                bufferTest.Clear();
+                picBufferList.Clear();
                 //发送usb命令将指纹数据逐条发过来
                 byte[] sendBuffer = new byte[] { 0x09,0x00,0x00,0xAA,0xA3 };
 
@@ -321,6 +329,8 @@ namespace SpliceSence
 
 
             //开启读取线程
+            KeepReading = true;
+            readThread = new Thread(ReadPort);
             readThread.Start();
 
         }
@@ -344,12 +354,12 @@ namespace SpliceSence
         /// 发送用户指令
         /// </summary>
         /// <param name="sendData">要发送的数据</param>
-        public void SendKeyCom(byte[] sendData)
+        /// <returns>false when the port could not be opened or the write failed</returns>
+        public bool SendKeyCom(byte[] sendData)
         {
             if (!sp.IsOpen)
             {
-                // Open failures are swallowed, so the write below then fails and is swallowed as
-                // well.
+                // An open failure is swallowed here; the write below then fails and returns false.
                 lock (loc)
                 {
                     try
@@ -367,13 +377,14 @@ namespace SpliceSence
                 {
                     sp.Write(sendData, 0, sendData.Length);
                 }
+                return true;
             }
             catch (TimeoutException) {
-                
+                return false;
             }
             catch (Exception)
             {
-
+                return false;
             }
 
         }
