@@ -88,7 +88,7 @@ namespace TALNEVO
             byte[] bytes = new byte[size];
             IntPtr structPtr = Marshal.AllocHGlobal(size);
 
-            Marshal.StructureToPtr(structObj, structPtr, true);
+            Marshal.StructureToPtr(structObj, structPtr, false);
             Marshal.Copy(structPtr, bytes, 0, size);
             Marshal.FreeHGlobal(structPtr);
 

@@ -26,7 +26,7 @@ namespace TALNEVO
             WindowsPrincipal principal = new WindowsPrincipal(currentIdentity);
             // Without administrator rights, this relaunches itself through the runas verb to raise
             // the elevation prompt, and this copy exits. Declining the prompt makes Process.Start
-            // throw.
+            // throw, and this copy exits all the same.
             if (principal.IsInRole(WindowsBuiltInRole.Administrator))
             {
                 if (runSingleton())
@@ -45,7 +45,13 @@ namespace TALNEVO
                 var info = new ProcessStartInfo();
                 info.FileName = Application.ExecutablePath;
                 info.Verb = "runas";
-                Process.Start(info);
+                try
+                {
+                    Process.Start(info);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                }
                 Application.Exit();
                 return;
             }
