@@ -3,7 +3,7 @@
 # pair with socat, puts the splicer stand-in on one end and starts the program through the serial
 # launcher on $DISPLAY (under xvfb-run when there is none). Type the printed port into the start
 # window.
-#   stubs/run.sh [PARAMFILE [RECORDFILE [SCREENFILE]]] [splicer options: --lang N, --bad-pack K, --silent]
+#   stubs/run.sh [PARAMFILE [RECORDFILE [SCREENFILE]]] [splicer options: --lang N, --bad-pack K, --silent, --split-length]
 # Defaults: param.bin and records.bin in the run folder (missing: zero image, no records).
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)

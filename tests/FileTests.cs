@@ -64,7 +64,7 @@ namespace TALNEVO.Tests
         }
 
         [Fact]
-        public void SaveOfAGridWithTextInANumberRowWritesNothingAndBringsThatGridBack()
+        public void SwitchOrSaveOfAGridWithTextInANumberRowKeepsThatGridAndWritesNothing()
         {
             frmMainWELSALOR main = UI.OpenMain();
             string file = ParFile(main), saved = file + ".saved.par";
@@ -74,15 +74,15 @@ namespace TALNEVO.Tests
                 UI.Click(UI.Get<PictureBox>(main, "picBoxHeaterMode"));
                 DataGridView ht = UI.Get<DataGridView>(main, "dgvHtMode");
                 ht[0, 4].Value = "hot";
-                // Said as the switch leaves the heater grid (it goes on; F12Temp keeps the last good
-                // save), as the save checks it, and as the save's switch back checks it again.
-                List<string> texts = UI.Dialogs(() =>
-                {
-                    UI.Click(UI.Get<PictureBox>(main, "picBoxRecord"));
-                    Choose(main, "saveFileDialog", saved, () => UI.Click(UI.Get<PictureBox>(main, "picBoxSave")));
-                });
-                Assert.Equal(3, texts.Count);
-                Assert.All(texts, t => Assert.Equal("Input wrong, click to show the input range", t));
+                // Said as the switch checks the heater grid, which then stays in view with the edit.
+                Assert.Equal(new[] { "Input wrong, click to show the input range" },
+                    UI.Dialogs(() => UI.Click(UI.Get<PictureBox>(main, "picBoxRecord"))));
+                Assert.Equal(1, UI.Get<int>(main, "m_CurGrid"));
+                Assert.True(ht.Visible);
+                Assert.Equal("hot", ht[0, 4].Value);
+                // Said again as the save checks it.
+                Assert.Equal(new[] { "Input wrong, click to show the input range" }, UI.Dialogs(() =>
+                    Choose(main, "saveFileDialog", saved, () => UI.Click(UI.Get<PictureBox>(main, "picBoxSave")))));
                 Assert.False(File.Exists(saved));
                 Assert.Equal(1, UI.Get<int>(main, "m_CurGrid"));
                 Assert.True(ht.Visible);

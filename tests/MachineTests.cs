@@ -46,6 +46,9 @@ namespace TALNEVO.Tests
                 // Another length, or no confirmation, puts the stored number back.
                 Assert.Equal(new[] { "Sure to modify?", "Machine Serial Num Length must be 11" }, Enter(m, "9876543210"));
                 Assert.Equal("98765432109", m[0, 17].Value);
+                // Pasted text passes the key filter: a non-digit is refused in the same way.
+                Assert.Equal(new[] { "Sure to modify?", "Input wrong" }, Enter(m, "9876543210x"));
+                Assert.Equal("98765432109", m[0, 17].Value);
                 Enter(m, "11111111111", DialogResult.Cancel);
                 Assert.Equal("98765432109", m[0, 17].Value);
                 Assert.Equal(0x987, UI.Get<ParameterModule>(main, "pmSave").MachineParameter.lMachSerNumF3);

@@ -64,7 +64,8 @@ namespace TALNEVO.Tests
         [Fact]
         public void RecFillsSpliceHeaterAndRecordGrids()
         {
-            using (Splicer splicer = Start(""))
+            // The length reply comes over two reads.
+            using (Splicer splicer = Start("--split-length"))
             try
             {
                 frmMainWELSALOR main = UI.OpenMain(splicer.Port);
@@ -171,6 +172,11 @@ namespace TALNEVO.Tests
                 Assert.False(UI.Get<SerialPort>(main, "serialPort").IsOpen);
                 Assert.True(UI.Get<PictureBox>(main, "picBoxRec").Enabled);
                 Assert.False(UI.Get<bool>(main, "m_Received"));
+
+                // A port that is not there fails to open, with its message.
+                main = UI.OpenMain(splicer.Port + "-gone");
+                Assert.Equal(new[] { "Port open error" }, Click(main, "picBoxRec"));
+                Assert.True(UI.Get<PictureBox>(main, "picBoxRec").Enabled);
             }
             finally
             {

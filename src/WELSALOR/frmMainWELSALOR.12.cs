@@ -36,10 +36,10 @@ namespace WELSALOR
             // as bad input.
             for (i = 0; i < SP_TEMP_MAX_COL; i++)
             {
-                // Templates whose bModeDefine is 0 are skipped entirely, keeping their old values
-                // and old DataCrc. The check uses the value already in pmSave, before the
-                // "ModeDefine" row of this pass can change it, so a template switched on in the
-                // grid is only read on a later call.
+                // Templates whose bModeDefine is 0 are skipped entirely, their ModeDefine row
+                // included, keeping their old values and old DataCrc. Their cells are blank and get
+                // no drop-down, so a template is defined by New (AddSpliceTempGrid), which sets
+                // bModeDefine in pmSave.
                 if (pmSave.SpliceTemp[i].bModeDefine != 0)
                 {
                     try

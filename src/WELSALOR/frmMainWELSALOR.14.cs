@@ -15,7 +15,7 @@ namespace WELSALOR
         /// <summary>
         /// Switching goes through a temporary parameter file: the grid being left is checked and
         /// saved, then the whole file is reloaded, so the new grid shows any edits made on the old
-        /// one.
+        /// one. A grid that fails its check stays in view with its edits.
         /// </summary>
         private void ChangeGrid(int curGrid, int oldGrid)
         {
@@ -31,7 +31,12 @@ namespace WELSALOR
             bChanging = true;
 
             //先临时保存表格
-            SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp");
+            if (SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp") != Convert.ToInt32(MsgIndex.MSG_OK))
+            {
+                m_CurGrid = oldGrid;
+                bChanging = false;
+                return;
+            }
 
             //读文件和表格语言数据
             OpenParFile(BeltarixUtils.strPathTemplate + "F12Temp", m_curLangFile, true);
@@ -1063,7 +1068,14 @@ namespace WELSALOR
             }
 
             serialPort.PortName = m_ComNo;
-            serialPort.Open();
+            // A port in use or gone throws; it is then reported as not open.
+            try
+            {
+                serialPort.Open();
+            }
+            catch
+            {
+            }
             if (!serialPort.IsOpen)
             {
                 ShowMsg("Port open error");
@@ -1175,10 +1187,13 @@ namespace WELSALOR
 
             if (bGetLength)
             {
-                // The length reply must come as at least four bytes in one read, or ToInt32
-                // throws.
-                receiveLength = BitConverter.ToInt32(data, 0);
-                bGetLength = false;
+                // The four bytes of the length reply may come over more than one read.
+                lengthBytes.AddRange(data);
+                if (lengthBytes.Count >= 4)
+                {
+                    receiveLength = BitConverter.ToInt32(lengthBytes.ToArray(), 0);
+                    bGetLength = false;
+                }
             }
 
             if (bGetLangFlag)

@@ -419,6 +419,15 @@ namespace WELSALOR
                             dgvMachine.Rows[g_CurRow].Cells[0].Value = str;
                             return;
                         }
+                        // Text pasted through the cell's menu passes the key filter, so digits are
+                        // checked here before the conversion below.
+                        UInt64 digits;
+                        if (false == UInt64.TryParse(item, out digits))
+                        {
+                            ShowMsg("Input wrong");
+                            dgvMachine.Rows[g_CurRow].Cells[0].Value = str;
+                            return;
+                        }
                         // The lock flags are set in pmSave and mirrored into grid rows 20 and 21,
                         // so those row indexes must stay tied to the two flag fields in the row
                         // layout.
@@ -426,9 +435,7 @@ namespace WELSALOR
                         pmSave.MachineParameter.bSerialLockFlag1 = 0x5A;
                         dgvMachine.Rows[20].Cells[0].Value = 0xA5;
                         dgvMachine.Rows[21].Cells[0].Value = 0x5A;
-                        // Convert.ToUInt32 throws on non-digit text; the machine grid's key filter
-                        // admits only digits, backspace and Enter, which keeps pasted-free input
-                        // numeric.
+                        // The text is 11 digits here, so both parts convert.
                         pmSave.MachineParameter.lMachSerNumF3 = (UInt16)IntToBcd(Convert.ToUInt32(item.Substring(0, 3)));
                         pmSave.MachineParameter.lMachSerNum = IntToBcd(Convert.ToUInt32(item.Substring(3, 8)));
                     }

@@ -76,6 +76,7 @@ namespace WELSALOR
             }
             bGetLangFlag = false;
 
+            lengthBytes.Clear();
             bGetLength = true;
             byte[] cmd2 = new byte[5] { 8, 0, 0, 170, 162 };
             if (serialPort.IsOpen)

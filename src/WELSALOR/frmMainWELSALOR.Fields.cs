@@ -53,6 +53,7 @@ namespace WELSALOR
         private string sLangurageFlag0;
         private string m_ComNo;
         private List<string> sValue = new List<string>();
+        private List<byte> lengthBytes = new List<byte>();
         private DataGridViewTextBoxEditingControl CellEdit;
         private USB usbwatcher;
         private Form parentForm;

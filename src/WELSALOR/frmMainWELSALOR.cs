@@ -774,7 +774,7 @@ namespace WELSALOR
             {
                 // The writer is closed before the stream in finally, and each close is guarded,
                 // because either constructor can fail.
-                stream = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
+                stream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 writer = new StreamWriter(stream);
                 for (int i = 0; i < gridView.ColumnCount; i++)
                 {

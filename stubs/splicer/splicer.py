@@ -3,12 +3,13 @@
 
 Run on one end of a socat pty pair:
   splicer.py PTY PARAMFILE RECORDFILE [SCREENFILE] [--lang N] [--bad-pack K] [--silent]
+              [--split-length]
 PARAMFILE holds the 27776-byte parameter image (zero image when missing); a sent image replaces it.
 RECORDFILE holds N records of 128 bytes (none when missing). SCREENFILE holds one 768960-byte
 screen image for SerialPortUtil (zero image when missing).
 --lang N: the language flag byte (default 0). --bad-pack K: the check byte of pack K of each
 receive stream is wrong (0-216 parameter image, 217-451 record header, then the records).
---silent: read everything, answer nothing.
+--silent: read everything, answer nothing. --split-length: the length reply in two writes.
 """
 import os
 import select
@@ -38,11 +39,11 @@ def load(path):
 
 def main():
     args = sys.argv[1:]
-    opts = {'--lang': 0, '--bad-pack': -1, '--silent': False}
+    opts = {'--lang': 0, '--bad-pack': -1, '--silent': False, '--split-length': False}
     files = []
     while args:
         a = args.pop(0)
-        if a == '--silent':
+        if a in ('--silent', '--split-length'):
             opts[a] = True
         elif a in opts:
             opts[a] = int(args.pop(0))
@@ -126,7 +127,12 @@ def main():
                 elif cmd == 0x07:
                     send(bytes([opts['--lang']]))
                 elif cmd == 0x08:
-                    send(len(records).to_bytes(4, 'little'))
+                    length = len(records).to_bytes(4, 'little')
+                    if opts['--split-length']:
+                        send(length[:2])
+                        time.sleep(0.05)
+                        length = length[2:]
+                    send(length)
                 elif cmd == 0x01:
                     param = load(param_path)[:PARAM_LEN].ljust(PARAM_LEN, b'\0')
                     header = (len(records) // 128).to_bytes(2, 'little').ljust(HEADER_LEN, b'\0')
