@@ -457,8 +457,8 @@ namespace WELSALOR
                                     // Stored in tenths and truncated by the cast. For example,
                                     // "0.05" becomes 0.5 and is stored as 0. Results of 256 or
                                     // more, or negative results, are outside the byte range, and
-                                    // in the default unchecked context the cast does not throw.
-                                    pmSave.SpliceTemp[i].bTargetLoss = (byte)(Convert.ToDouble(valTemp) * 10.0);
+                                    // the checked cast throws for them, reported as bad input.
+                                    pmSave.SpliceTemp[i].bTargetLoss = checked((byte)(Convert.ToDouble(valTemp) * 10.0));
                                     break;
                                 case "AlignType":
 
@@ -480,10 +480,10 @@ namespace WELSALOR
                                 case "LeftMFD":
                                     // Stored in tenths, so "9.2" becomes 92. Values of 25.6 and up
                                     // no longer fit in the byte.
-                                    pmSave.SpliceTemp[i].bLeftMfd = (byte)(Convert.ToDouble(valTemp) * 10.0);
+                                    pmSave.SpliceTemp[i].bLeftMfd = checked((byte)(Convert.ToDouble(valTemp) * 10.0));
                                     break;
                                 case "RightMFD":
-                                    pmSave.SpliceTemp[i].bRightMfd = (byte)(Convert.ToDouble(valTemp) * 10.0);
+                                    pmSave.SpliceTemp[i].bRightMfd = checked((byte)(Convert.ToDouble(valTemp) * 10.0));
                                     break;
                                 case "ArcAdjust":
 
@@ -521,25 +521,25 @@ namespace WELSALOR
                                 case "MinLoss":
                                     // Stored in hundredths, so "0.03" becomes 3. Inputs of 2.56
                                     // and up no longer fit in the byte.
-                                    pmSave.SpliceTemp[i].bLossMin = (byte)Math.Round(Convert.ToDouble(valTemp) * 100.0);
+                                    pmSave.SpliceTemp[i].bLossMin = checked((byte)Math.Round(Convert.ToDouble(valTemp) * 100.0));
                                     break;
                                 case "LossLimit":
                                     // Stored in hundredths like MinLoss, with the same byte limit.
-                                    pmSave.SpliceTemp[i].bLossLimit = (byte)Math.Round(Convert.ToDouble(valTemp) * 100.0);
+                                    pmSave.SpliceTemp[i].bLossLimit = checked((byte)Math.Round(Convert.ToDouble(valTemp) * 100.0));
                                     break;
                                 case "CoreAngleLimit":
                                     // Stored in tenths, so "1.5" becomes 15.
-                                    pmSave.SpliceTemp[i].bCoreLimit = (byte)(Convert.ToDouble(valTemp) * 10.0);
+                                    pmSave.SpliceTemp[i].bCoreLimit = checked((byte)(Convert.ToDouble(valTemp) * 10.0));
                                     break;
                                 case "CleaveAngleLimit":
-                                    pmSave.SpliceTemp[i].bCleaveLimit = (byte)(Convert.ToDouble(valTemp) * 10.0);
+                                    pmSave.SpliceTemp[i].bCleaveLimit = checked((byte)(Convert.ToDouble(valTemp) * 10.0));
                                     break;
                                 case "GapPosition":
                                     // The grid shows a signed offset and the byte stores it
                                     // shifted by 50, so -50 becomes 0, 0 becomes 50, and 205
-                                    // becomes 255. Results outside 0 to 255 are not range-checked
-                                    // by the cast.
-                                    pmSave.SpliceTemp[i].bKerfOff = (byte)(Convert.ToInt32(valTemp) + 50);
+                                    // becomes 255. Results outside 0 to 255 make the checked cast
+                                    // throw, reported as bad input.
+                                    pmSave.SpliceTemp[i].bKerfOff = checked((byte)(Convert.ToInt32(valTemp) + 50));
                                     break;
                                 case "Gap":
                                     // Convert.ToByte rejects text outside 0 to 255 and anything

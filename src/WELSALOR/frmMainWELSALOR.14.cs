@@ -1351,10 +1351,11 @@ namespace WELSALOR
 
         private void dgvSpMode_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // The handler is attached to the editing control each time it is shown, and it uses
-            // g_CurRow to find the rule for the row being edited.
+            // The handler is attached to the editing control once (taken off first, as the control
+            // is reused), and it uses g_CurRow to find the rule for the row being edited.
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(SpModeCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(SpModeCells_KeyPress);
         }
 
@@ -1466,6 +1467,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(HtModeCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(HtModeCells_KeyPress);
         }
 

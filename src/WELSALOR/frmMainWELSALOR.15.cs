@@ -53,8 +53,9 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
-            // The editing control is reused by the grid, and a new handler is attached each time
-            // editing starts, so the filter may run more than once per key.
+            // The editing control is reused by the grid, so the handler is taken off before it is
+            // attached again and the filter runs once per key.
+            CellEdit.KeyPress -= new KeyPressEventHandler(UserInfoCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(UserInfoCells_KeyPress);
         }
 
@@ -99,6 +100,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(EncryptCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(EncryptCells_KeyPress);
         }
 
@@ -139,6 +141,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(FactSystemCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(FactSystemCells_KeyPress);
         }
 
@@ -195,6 +198,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(FactMotorCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(FactMotorCells_KeyPress);
         }
 
@@ -238,6 +242,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(FactMotorDisCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(FactMotorDisCells_KeyPress);
         }
 
@@ -278,6 +283,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(FactCameraCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(FactCameraCells_KeyPress);
         }
 
@@ -319,6 +325,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(SpOptionCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(SpOptionCells_KeyPress);
         }
 
@@ -453,6 +460,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(MachineCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(MachineCells_KeyPress);
         }
 
@@ -508,6 +516,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(SpTempCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(SpTempCells_KeyPress);
         }
 
@@ -576,6 +585,7 @@ namespace WELSALOR
         {
             CellEdit = (DataGridViewTextBoxEditingControl)e.Control;
             CellEdit.SelectAll();
+            CellEdit.KeyPress -= new KeyPressEventHandler(HtTempCells_KeyPress);
             CellEdit.KeyPress += new KeyPressEventHandler(HtTempCells_KeyPress);
         }
 

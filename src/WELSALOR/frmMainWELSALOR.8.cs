@@ -138,9 +138,9 @@ namespace WELSALOR
                         case "X Focus Min Dis":
                             {
 
-                                // This field is converted with a cast instead of Convert.ToUInt32,
-                                // as is the Y focus min below.
-                                uint U32_XFocusMin = (uint)(Convert.ToInt32(strTemp) + 10000);
+                                // Like the other min fields, a value below -10000 makes
+                                // Convert.ToUInt32 throw, as does the Y focus min below.
+                                uint U32_XFocusMin = Convert.ToUInt32(Convert.ToInt32(strTemp) + 10000);
                                 if (pmSave.MachineParameter.bFocMotAlterFlag == 90)
                                 {
 
@@ -164,7 +164,7 @@ namespace WELSALOR
                             break;
                         case "Y Focus Min Dis":
                             {
-                                uint U32_YFocusMin = (uint)(Convert.ToInt32(strTemp) + 10000);
+                                uint U32_YFocusMin = Convert.ToUInt32(Convert.ToInt32(strTemp) + 10000);
                                 if (pmSave.MachineParameter.bFocMotAlterFlag == 90)
                                 {
 

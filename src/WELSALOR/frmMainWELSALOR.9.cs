@@ -309,6 +309,7 @@ namespace WELSALOR
                     // A cell whose Value is null throws here. The outer catch then reports it as
                     // wrong input.
                     str = Grid.Rows[i].Cells[0].Value.ToString();
+                    value = 5;
                     switch (t[i].type)
                     {
                         // For type 8, the matching text becomes its index in str_OnOff. If no text
@@ -324,7 +325,7 @@ namespace WELSALOR
                                 }
                             }
                             // This guard depends on value being outside the valid range whenever
-                            // nothing matched. The starting value of 5 serves that purpose.
+                            // nothing matched. The value of 5 set for each row serves that purpose.
                             if (value >= str_OnOff.Length)
                                 value = 0;
                             break;

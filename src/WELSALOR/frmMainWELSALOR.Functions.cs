@@ -126,7 +126,7 @@ namespace WELSALOR
                                 case "Target Loss":
                                     // Target loss is stored in tenths, so "0.3" becomes 3. The
                                     // cast to byte drops any fraction that is left after scaling.
-                                    pmSave.SpliceMode[i].bTargetLoss = (byte)(Convert.ToDouble(strValue) * 10);
+                                    pmSave.SpliceMode[i].bTargetLoss = checked((byte)(Convert.ToDouble(strValue) * 10));
                                     break;
                                 case "Align Type":
                                     for (j = 0; j < str_AlignType.Length; j++)
@@ -149,10 +149,10 @@ namespace WELSALOR
                                     break;
                                 case "Left MFD":
                                     // MFD is stored in tenths. For example, "9.5" becomes 95.
-                                    pmSave.SpliceMode[i].bLeftMfd = (byte)(Convert.ToDouble(strValue) * 10);
+                                    pmSave.SpliceMode[i].bLeftMfd = checked((byte)(Convert.ToDouble(strValue) * 10));
                                     break;
                                 case "Right MFD":
-                                    pmSave.SpliceMode[i].bRightMfd = (byte)(Convert.ToDouble(strValue) * 10);
+                                    pmSave.SpliceMode[i].bRightMfd = checked((byte)(Convert.ToDouble(strValue) * 10));
                                     break;
                                 case "Arc Adjust":
                                     for (j = 0; j < str_OnOff.Length; j++)
@@ -187,24 +187,24 @@ namespace WELSALOR
                                 case "Min Loss":
                                     // Min loss and loss limit are stored in hundredths. For
                                     // example, "0.5" becomes 50.
-                                    pmSave.SpliceMode[i].bLossMin = (byte)Math.Round(Convert.ToDouble(strValue) * 100);
+                                    pmSave.SpliceMode[i].bLossMin = checked((byte)Math.Round(Convert.ToDouble(strValue) * 100));
                                     break;
                                 case "Loss Limit":
-                                    pmSave.SpliceMode[i].bLossLimit = (byte)Math.Round(Convert.ToDouble(strValue) * 100);
+                                    pmSave.SpliceMode[i].bLossLimit = checked((byte)Math.Round(Convert.ToDouble(strValue) * 100));
                                     break;
                                 case "Core Angle Limit":
                                     // Angle limits are stored in tenths. For example, "1.5"
                                     // becomes 15.
-                                    pmSave.SpliceMode[i].bCoreLimit = (byte)(Convert.ToDouble(strValue) * 10);
+                                    pmSave.SpliceMode[i].bCoreLimit = checked((byte)(Convert.ToDouble(strValue) * 10));
                                     break;
                                 case "Cleave Angle Limit":
-                                    pmSave.SpliceMode[i].bCleaveLimit = (byte)(Convert.ToDouble(strValue) * 10);
+                                    pmSave.SpliceMode[i].bCleaveLimit = checked((byte)(Convert.ToDouble(strValue) * 10));
                                     break;
                                 case "Gap Position":
                                     // Gap position is a signed offset, stored with 50 added. For
                                     // example, -10 becomes 40 and 0 becomes 50, so the range that
                                     // fits in a byte is -50 to 205.
-                                    pmSave.SpliceMode[i].bKerfOff = (byte)(Convert.ToInt32(strValue) + 50);
+                                    pmSave.SpliceMode[i].bKerfOff = checked((byte)(Convert.ToInt32(strValue) + 50));
                                     break;
                                 case "Gap":
                                     pmSave.SpliceMode[i].bKerfGap = Convert.ToByte(strValue);

@@ -854,10 +854,9 @@ namespace WELSALOR
                 row = sheet.CreateRow(i + 1) as HSSFRow;
                 for (int k = 0; k < gridView.Columns.Count; k++)  //从0开始
                 {
-                    // A row stops at its first null cell, so the cells after it are left out of
-                    // the sheet even if they have values.
+                    // A null cell is left out of the sheet; the cells after it still go in.
                     if (gridView.Rows[i].Cells[k].Value == null)
-                        break;
+                        continue;
                     HSSFCell cell2 = row.CreateCell(k) as HSSFCell;
                     cell2.SetCellValue(Convert.ToString(gridView.Rows[i].Cells[k].Value));
                     cell2.CellStyle = cellStyle;
