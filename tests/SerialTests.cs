@@ -245,8 +245,22 @@ namespace TALNEVO.Tests
                 Assert.True(SpinWait.SpinUntil(() => images >= seen + 3, 60000));
                 Assert.Equal(screen, last);
 
-                // Closed, found again and run again, it delivers images again.
+                // Closed, found again and run again, it delivers images again. The read loop stops
+                // first, and the rest of the packet it asked for last is read off the line, so the
+                // probe starts on a quiet line.
+                util.KeepReading = false;
+                Thread.Sleep(100);
                 util.Close();
+                using (SerialPort line = new SerialPort(splicer.Port))
+                {
+                    line.Open();
+                    do
+                    {
+                        line.DiscardInBuffer();
+                        Thread.Sleep(200);
+                    }
+                    while (line.BytesToRead > 0);
+                }
                 Assert.True(util.isAvailableCom());
                 seen = images;
                 util.Run();
