@@ -231,7 +231,7 @@ namespace TALNEVO.Tests
                 Assert.True(util.isAvailableCom());
                 byte[] image = null, last = null;
                 int images = 0;
-                util.OnePackDataReceived += (s, e) => { image = image ?? e.ReadDate; last = e.ReadDate; images++; };
+                util.OnePackDataReceived += (s, e) => { image = image ?? e.ReadData; last = e.ReadData; images++; };
                 util.Run();
                 Assert.True(SpinWait.SpinUntil(() => images > 0, 60000));
                 Assert.Equal(screen, image);

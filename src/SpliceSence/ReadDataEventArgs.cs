@@ -10,30 +10,30 @@ namespace SpliceSence
         /// <summary>
         /// 读到的数据
         /// </summary>
-        public byte[] ReadDate { get; set; }
+        public byte[] ReadData { get; set; }
         /// <summary>
         /// Set only by the two constructors that take it; the single-argument constructor leaves it
         /// null, so a listener must check before invoking it.
         /// </summary>
         public Action<byte[], bool> CallBack { get; set; }
         
-        /// <param name="_ReadDate">要读取的数据</param>
+        /// <param name="_ReadData">要读取的数据</param>
         /// <param name="_CallBack">是否要发送下一包</param>
-        public ReadDataEventArgs(byte[] _ReadDate, Action<byte[], bool> _CallBack)
+        public ReadDataEventArgs(byte[] _ReadData, Action<byte[], bool> _CallBack)
         {
-            this.ReadDate = _ReadDate;
+            this.ReadData = _ReadData;
             this.CallBack = _CallBack;
         }
         public ReadDataEventArgs(Action<byte[], bool> _CallBack)
         {
             this.CallBack = _CallBack;
         }
-        /// <param name="_ReadDate">要读取的数据</param>
-        public ReadDataEventArgs(byte[] _ReadDate)
+        /// <param name="_ReadData">要读取的数据</param>
+        public ReadDataEventArgs(byte[] _ReadData)
         {
             // CallBack stays null here, which is how the read loop raises the event for a complete
             // image.
-            this.ReadDate = _ReadDate;
+            this.ReadData = _ReadData;
         }
     }
 }

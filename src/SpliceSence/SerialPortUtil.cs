@@ -21,7 +21,7 @@ namespace SpliceSence
 
         
 
-        private static object loc = new object();
+        private static object portLock = new object();
 
         
 
@@ -53,7 +53,7 @@ namespace SpliceSence
         public const int g_max_packLen = 76896000;
         /// <summary>
         /// Sized as a fixed upper bound for module storage; the read loop accumulates into
-        /// bufferTest instead and never fills this array.
+        /// packBuffer instead and never fills this array.
         /// </summary>
         byte[] readBuffer = new byte[g_max_packLen];
         /// <summary>
@@ -63,7 +63,7 @@ namespace SpliceSence
         public static int g_packLen = 1602;
         byte[] useBuffer = new byte[g_packLen];
         List<byte> picBufferList = new List<byte>();
-        List<byte> bufferTest = new List<byte>();
+        List<byte> packBuffer = new List<byte>();
         public void SetPortName(string portname)
         {
             sp.PortName = portname;
@@ -114,7 +114,7 @@ namespace SpliceSence
                     {
                         // Shares the lock with Run and SendKeyCom so a command write cannot
                         // interleave with a read and its reply request.
-                        lock (loc)
+                        lock (portLock)
                         {
                             //获取缓冲区数据字节数
                             int bytesToRead = sp.BytesToRead;
@@ -124,20 +124,20 @@ namespace SpliceSence
 
                                 //读取数据到指定大小的缓冲区
                                 sp.Read(buffer, 0, bytesToRead);
-                                bufferTest.AddRange(buffer);
+                                packBuffer.AddRange(buffer);
                                 // Takes a packet once the accumulated bytes reach its length; a
                                 // read that overshoots 12848 (a stray byte) is taken too and the
                                 // bytes past the packet are dropped.
-                                if (bufferTest.Count >= packLength)
+                                if (packBuffer.Count >= packLength)
                                 {
                                     if (bFirstRec)
                                     {
-                                        byte[] bufferFirst = bufferTest.ToArray();
+                                        byte[] packet = packBuffer.ToArray();
                                         // The first two bytes of the packet, little-endian, are
                                         // treated as its sequence number; only 0 starts an image.
-                                        UInt16 packSeq = BitConverter.ToUInt16(bufferFirst, 0);
+                                        UInt16 packSeq = BitConverter.ToUInt16(packet, 0);
 
-                                        bufferTest.Clear();
+                                        packBuffer.Clear();
 
                                         if (packSeq == 0)
                                         {
@@ -146,7 +146,7 @@ namespace SpliceSence
                                                 // Copies the 1602 payload bytes of record i and
                                                 // skips its remaining 4 bytes, e.g. record 1 starts
                                                 // at offset 1606.
-                                                Buffer.BlockCopy(bufferFirst, i * 1606, useBuffer, 0, 1602);
+                                                Buffer.BlockCopy(packet, i * 1606, useBuffer, 0, g_packLen);
                                                 picBufferList.AddRange(useBuffer);
                                             }
 
@@ -162,12 +162,12 @@ namespace SpliceSence
                                     }
                                     else
                                     {
-                                        byte[] bufferFirst = bufferTest.ToArray();
-                                        bufferTest.Clear();
+                                        byte[] packet = packBuffer.ToArray();
+                                        packBuffer.Clear();
 
                                         for (int i = 0; i < 8; i++)
                                         {
-                                            Buffer.BlockCopy(bufferFirst, i * 1606, useBuffer, 0, 1602);
+                                            Buffer.BlockCopy(packet, i * 1606, useBuffer, 0, g_packLen);
                                             picBufferList.AddRange(useBuffer);
                                         }
                                     }
@@ -234,14 +234,14 @@ namespace SpliceSence
             sp.ReadTimeout = 1000;
             bool result = false;
             byte[] sendData = new byte[] { 0x05, 0x00, 0x00, 0xAA, 0xAA };
-            byte num = sendData[0];
+            byte checksum = sendData[0];
             // XOR of every byte except the last, which is then overwritten with the checksum.
             for (int i = 1; i < sendData.Length - 1; i++)
             {
-                num ^= sendData[i];
+                checksum ^= sendData[i];
             }
             //计算校验位
-            sendData[sendData.Length - 1] = num;
+            sendData[sendData.Length - 1] = checksum;
             // Lists the serial ports Windows currently has mapped; each value holds a port name.
             RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"Hardware\DeviceMap\SerialComm");
             if (reg != null)
@@ -315,11 +315,11 @@ namespace SpliceSence
                 // port name is set.
                 sp.Open();
             }
-            lock (loc)
+            lock (portLock)
             {
                 // A run after Close starts from a new image.
                 bFirstRec = true;
-                bufferTest.Clear();
+                packBuffer.Clear();
                 picBufferList.Clear();
                 //发送usb命令将指纹数据逐条发过来
                 byte[] sendBuffer = new byte[] { 0x09,0x00,0x00,0xAA,0xA3 };
@@ -360,7 +360,7 @@ namespace SpliceSence
             if (!sp.IsOpen)
             {
                 // An open failure is swallowed here; the write below then fails and returns false.
-                lock (loc)
+                lock (portLock)
                 {
                     try
                     {
@@ -373,7 +373,7 @@ namespace SpliceSence
             }
             try
             {
-                lock (loc)
+                lock (portLock)
                 {
                     sp.Write(sendData, 0, sendData.Length);
                 }
