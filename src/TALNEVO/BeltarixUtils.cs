@@ -41,7 +41,7 @@ namespace TALNEVO
 
         public static string strPathTemplate = Application.StartupPath + "\\template\\";
 
-        public static string[] str_TU = { "℃", "℉"};
+        public static string[] str_TempUnit = { "℃", "℉"};
 
         /// <summary>
         /// The returned bitmap keeps the file open until it is disposed.

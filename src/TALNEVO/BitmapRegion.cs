@@ -21,13 +21,12 @@ namespace TALNEVO
             control.Height = bitmap.Height;
 
             //如果是form则设置BackgroundImage
-            if (control is Form)
+            if (control is Form f)
             {
-                (control as Form).Width = (control as Form).Width + 15;
-                (control as Form).Height = (control as Form).Height+35;
-                (control as Form).FormBorderStyle = FormBorderStyle.None;
-                (control as Form).BackgroundImage = bitmap;
-                Form f = (control as Form);
+                f.Width = f.Width + 15;
+                f.Height = f.Height+35;
+                f.FormBorderStyle = FormBorderStyle.None;
+                f.BackgroundImage = bitmap;
                 
                 // Forms get the outline region after enlarging by 15 by 35 and dropping the
                 // border.
@@ -36,26 +35,23 @@ namespace TALNEVO
                 f.Region = new System.Drawing.Region(graphicsPath);
 
             }
-            else if (control is Button)
+            else if (control is Button button)
             {
-                (control as Button).Text = ""; //不显示内容
-                (control as Button).Cursor = Cursors.Hand;
-                (control as Button).BackgroundImage = bitmap;
-
-                Button f = (control as Button);
+                button.Text = ""; //不显示内容
+                button.Cursor = Cursors.Hand;
+                button.BackgroundImage = bitmap;
 
                 GraphicsPath graphicsPath = CalculateControlGraphicsPath(bitmap);
 
-                f.Region = new System.Drawing.Region(graphicsPath);
+                button.Region = new System.Drawing.Region(graphicsPath);
             }
-            else if (control is PictureBox)
+            else if (control is PictureBox pictureBox)
             {
-                (control as PictureBox).BackgroundImage = bitmap;
-                PictureBox f = (control as PictureBox);
+                pictureBox.BackgroundImage = bitmap;
 
                 GraphicsPath graphicsPath = CalculateControlGraphicsPath(bitmap);
 
-                f.Region = new System.Drawing.Region(graphicsPath);
+                pictureBox.Region = new System.Drawing.Region(graphicsPath);
             }
         }
 
@@ -68,10 +64,10 @@ namespace TALNEVO
             // The top-left pixel defines the background color; every pixel of that color is cut
             // out of the shape.
             Color colorTransparent = bitmap.GetPixel(0, 0);
-            int colorTransparentR = 0;
+            int runStart = 0;
             for (int positionY = 0; positionY < bitmap.Height; positionY++)
             {
-                colorTransparentR = 0;
+                runStart = 0;
                 //Realizes the connection of the rectangles.          
                 //图像第一行起始-结束，遇到左上角像素的颜色则表多余的部分
                 for (int positionX = 0; positionX < bitmap.Width; positionX++)
@@ -80,21 +76,21 @@ namespace TALNEVO
                     // a 1-pixel-high rectangle.
                     if (bitmap.GetPixel(positionX, positionY) != colorTransparent)
                     {
-                        colorTransparentR = positionX;
-                        int colorOpaque = positionX;
-                        for (colorOpaque = colorTransparentR; colorOpaque < bitmap.Width; colorOpaque++)
+                        runStart = positionX;
+                        int runEnd = positionX;
+                        for (runEnd = runStart; runEnd < bitmap.Width; runEnd++)
                         {
-                            if (bitmap.GetPixel(colorOpaque, positionY) == colorTransparent)
+                            if (bitmap.GetPixel(runEnd, positionY) == colorTransparent)
                             {
                                 break;
                             }
                         }
                         //生成矩形
-                        graphicsPath.AddRectangle(new Rectangle(colorTransparentR, positionY,
-                         colorOpaque - colorTransparentR, 1));
+                        graphicsPath.AddRectangle(new Rectangle(runStart, positionY,
+                         runEnd - runStart, 1));
                         // Resumes after the run; the loop increment also skips the background
                         // pixel that ended it.
-                        positionX = colorOpaque;
+                        positionX = runEnd;
                     }
                 }
             }

@@ -20,9 +20,6 @@ namespace TALNEVO
             Application.SetCompatibleTextRenderingDefault(false);
 
             WindowsIdentity currentIdentity = WindowsIdentity.GetCurrent();
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-
             WindowsPrincipal principal = new WindowsPrincipal(currentIdentity);
             // Without administrator rights, this relaunches itself through the runas verb to raise
             // the elevation prompt, and this copy exits. Declining the prompt makes Process.Start
@@ -59,14 +56,14 @@ namespace TALNEVO
 
         private static bool runSingleton()
         {
-            bool noSingleton;
+            bool createdNew;
 
             // The flag is true only if this call created the mutex. The static field holds the
             // mutex for the life of the process, and the user type in the name gives each build
             // variant its own lock.
-            mutex = new Mutex(true, "WELTADOR-APP" + VERSION.UserType.ToString(), out noSingleton);
+            mutex = new Mutex(true, "WELTADOR-APP" + VERSION.UserType.ToString(), out createdNew);
 
-            return noSingleton;
+            return createdNew;
         }
     }
 }

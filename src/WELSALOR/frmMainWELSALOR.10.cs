@@ -38,9 +38,9 @@ namespace WELSALOR
                     case "Temperature Unit":
                         val = (uint)p.MachineParameter.lTempValueUnit;
                         // Out-of-range units fall back to index 0 instead of throwing on the array
-                        // lookup. For example a stored 7 shows str_TU[0].
+                        // lookup. For example a stored 7 shows str_TempUnit[0].
                         if (val >= 2) val = 0;
-                        Grid.Rows[i].Cells[0].Value = BeltarixUtils.str_TU[val];
+                        Grid.Rows[i].Cells[0].Value = BeltarixUtils.str_TempUnit[val];
                         break;
                     case "Language":
                         val = (uint)p.MachineParameter.lCurLangType;
@@ -287,9 +287,9 @@ namespace WELSALOR
                         case "Temperature Unit":
                             // If the text matches no list entry, the field keeps its previous
                             // value in pmSave rather than failing.
-                            for (val = 0; val < BeltarixUtils.str_TU.Length; val++)
+                            for (val = 0; val < BeltarixUtils.str_TempUnit.Length; val++)
                             {
-                                if (str == BeltarixUtils.str_TU[val])
+                                if (str == BeltarixUtils.str_TempUnit[val])
                                 {
                                     pmSave.MachineParameter.lTempValueUnit = val;
                                     break;

@@ -142,7 +142,7 @@ namespace WELSALOR
         private static readonly tabStruct[] Machine_Table = ByteRows(new tabStruct[]
         {
             new tabStruct("Buzzer Value", 8, 0, 1, null, 1),
-            new tabStruct("Temperature Unit", 9, 0, 1, BeltarixUtils.str_TU, 1),
+            new tabStruct("Temperature Unit", 9, 0, 1, BeltarixUtils.str_TempUnit, 1),
             new tabStruct("Language", 9, 0, 7, str_Language, 1),
             new tabStruct("Monitor Position", 9, 0, 2, str_MP, 1),
             new tabStruct("Dust Check", 8, 0, 1, null, 1),
