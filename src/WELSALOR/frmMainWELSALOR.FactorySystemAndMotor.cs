@@ -284,7 +284,7 @@ namespace WELSALOR
                 // reflects the new values. Moving this step before the loop would store a checksum
                 // for the old values.
                 pmSave.FactroyParameter.FactorSysPar.DataCrc =
-                    crc32c(pb1, (ushort)124);
+                    crc32c(pb1, 124);
             }
             catch
             {

@@ -55,13 +55,13 @@ namespace WELSALOR
 						case "EditTemplateName":
 							// The edit-permission values are cast straight to an index into
 							// str_Enable, so each must stay within that array's length.
-							Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterMode[Cnt].propModeProp.TemplateName];
+							Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterMode[Cnt].propModeProp.TemplateName];
 							break;
 						case "EditModeName":
-							Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterMode[Cnt].propModeProp.ModeName];
+							Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterMode[Cnt].propModeProp.ModeName];
 							break;
 						case "EditModeNote":
-							Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterMode[Cnt].propModeProp.ModeNote];
+							Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterMode[Cnt].propModeProp.ModeNote];
 							break;
 						case "ModeIndex":
 							Grid.Rows[i].Cells[Cnt].Value = p.HeaterMode[Cnt].bModeIndex;

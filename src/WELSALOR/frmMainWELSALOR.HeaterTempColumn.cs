@@ -27,7 +27,7 @@ namespace WELSALOR
             {
                 // A mode whose bModeDefine is zero is treated as undefined, and every row of its
                 // column is blanked; any non-zero byte counts as defined and fills the column.
-                if (p.HeaterTemp[Cnt].bModeDefine != (byte)0)
+                if (p.HeaterTemp[Cnt].bModeDefine != 0)
                 {
                     // Rows are chosen by the strFlag text in the field table, so a flag spelled
                     // differently from these case labels falls through to the default and shows
@@ -38,13 +38,13 @@ namespace WELSALOR
                             // The property flag is cast to int and used as an index into
                             // str_Enable, so its value must lie within that array's bounds or an
                             // IndexOutOfRangeException is thrown.
-                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterTemp[Cnt].propModeProp.TemplateName]; break;
+                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterTemp[Cnt].propModeProp.TemplateName]; break;
 
                         case "EditModeName":
-                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterTemp[Cnt].propModeProp.ModeName]; break;
+                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterTemp[Cnt].propModeProp.ModeName]; break;
 
                         case "EditModeNote":
-                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.HeaterTemp[Cnt].propModeProp.ModeNote]; break;
+                            Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterTemp[Cnt].propModeProp.ModeNote]; break;
 
                         case "ModeIndex":
                             Grid.Rows[i].Cells[Cnt].Value = p.HeaterTemp[Cnt].bModeIndex; break;

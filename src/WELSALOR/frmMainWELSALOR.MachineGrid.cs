@@ -36,33 +36,33 @@ namespace WELSALOR
                         Grid.Rows[i].Cells[0].Value = (p.MachineParameter.lSysBuzzerVol == 0) ? str_OnOff[0] : str_OnOff[1];
                         break;
                     case "Temperature Unit":
-                        val = (uint)p.MachineParameter.lTempValueUnit;
+                        val = p.MachineParameter.lTempValueUnit;
                         // Out-of-range units fall back to index 0 instead of throwing on the array
                         // lookup. For example a stored 7 shows str_TU[0].
                         if (val >= 2) val = 0;
                         Grid.Rows[i].Cells[0].Value = BeltarixUtils.str_TU[val];
                         break;
                     case "Language":
-                        val = (uint)p.MachineParameter.lCurLangType;
+                        val = p.MachineParameter.lCurLangType;
                         // The cast to uint also turns a negative stored value into a large one, so
                         // it is caught by the same range check.
                         if (val >= str_Language.Length) val = 0;
                         Grid.Rows[i].Cells[0].Value = str_Language[val];
                         break;
                     case "Monitor Position":
-                        val = (uint)p.MachineParameter.lCurMonitorPos;
+                        val = p.MachineParameter.lCurMonitorPos;
                         // Unlike the other lists, an out-of-range monitor position falls back to
                         // index 1, not 0.
                         if (val >= str_MP.Length) val = 1;
                         Grid.Rows[i].Cells[0].Value = str_MP[val];
                         break;
                     case "Dust Check":
-                        val = (uint)p.MachineParameter.lOpenDustCheck;
+                        val = p.MachineParameter.lOpenDustCheck;
                         if (val >= str_OnOff.Length) val = 0;
                         Grid.Rows[i].Cells[0].Value = str_OnOff[val];
                         break;
                     case "Password Lock":
-                        val = (uint)p.MachineParameter.lOpenPasswordLock;
+                        val = p.MachineParameter.lOpenPasswordLock;
                         if (val >= str_OnOff.Length) val = 0;
                         Grid.Rows[i].Cells[0].Value = str_OnOff[val];
                         break;
@@ -81,7 +81,7 @@ namespace WELSALOR
                         Grid.Rows[i].Cells[0].Value = BcdToInt(p.MachineParameter.lSysPassWord);
                         break;
                     case "Auto Heater":
-                        val = (uint)p.MachineParameter.lAutoHeaterOn;
+                        val = p.MachineParameter.lAutoHeaterOn;
                         if (val >= str_OnOff.Length) val = 0;
                         Grid.Rows[i].Cells[0].Value = str_OnOff[val];
                         break;
@@ -92,7 +92,7 @@ namespace WELSALOR
                         Grid.Rows[i].Cells[0].Value = p.MachineParameter.lElecWarningCnt;
                         break;
                     case "Last Maintenance":
-                        val = (uint)p.MachineParameter.lMaintLastClock;
+                        val = p.MachineParameter.lMaintLastClock;
                         DateTime time = BeltarixUtils.Uint2DateTime(val);
                         // The date is shown as year-month-day without zero padding, for example
                         // "2021-3-7". CheckMachineGrid splits on '-' and expects exactly this
@@ -100,7 +100,7 @@ namespace WELSALOR
                         Grid.Rows[i].Cells[0].Value = (time.Year.ToString() + "-" + time.Month.ToString() + "-" + time.Day.ToString());
                         break;
                     case "First Maintenance":
-                        val = (uint)p.MachineParameter.lMaintFirstClock;
+                        val = p.MachineParameter.lMaintFirstClock;
                         // This packed date keeps the year in bits 20-31, the month in bits 16-19
                         // and the day in bits 11-15. Bits 0-10 are not shown here but are kept on
                         // save. For example 0x7E536000 gives year 0x7E5 = 2021, month 3, day 0x0C
@@ -120,14 +120,14 @@ namespace WELSALOR
 
                         break;
                     case "Lang Flag 0":
-                        val = (uint)p.MachineParameter.lLangFlag0;
+                        val = p.MachineParameter.lLangFlag0;
                         Grid.Rows[i].Cells[0].Value = Convert.ToString(val, 16);
                         // Besides filling the grid, this keeps a copy of the hex text in
                         // sLangurageFlag0 for use elsewhere in the form.
                         sLangurageFlag0 = Convert.ToString(val, 16);
                         break;
                     case "Lang Flag 1":
-                        val = (uint)p.MachineParameter.lLangFlag1;
+                        val = p.MachineParameter.lLangFlag1;
                         Grid.Rows[i].Cells[0].Value = Convert.ToString(val, 16);
                         break;
 
@@ -158,10 +158,10 @@ namespace WELSALOR
                         break;
 
                     case "Maintain Count":
-                        Grid.Rows[i].Cells[0].Value =(p).MachineParameter.lMaintCount;
+                        Grid.Rows[i].Cells[0].Value = p.MachineParameter.lMaintCount;
                         break;
                     case "MaintFactoryLeave":
-                        val = (uint)p.MachineParameter.lMaintFactoryLeave;
+                        val = p.MachineParameter.lMaintFactoryLeave;
                         year=(val >>20) & 0x00000FFF;
                         month=(val >>16) & 0x0000000F;
                         day=(val >>11) & 0x0000001F;
@@ -340,13 +340,13 @@ namespace WELSALOR
                             // Convert.ToUInt32 throws on text that is not a number, on negatives
                             // and on overflow. The catch below turns that into the input-range
                             // message.
-                            pmSave.MachineParameter.lMonitorShutDown = (uint)Convert.ToUInt32(str);
+                            pmSave.MachineParameter.lMonitorShutDown = Convert.ToUInt32(str);
                             break;
                         case "Machine Shutdown":
-                            pmSave.MachineParameter.lMachineShutDown = (uint)Convert.ToUInt32(str);
+                            pmSave.MachineParameter.lMachineShutDown = Convert.ToUInt32(str);
                             break;
                         case "Kpad Light Shutdown":
-                            pmSave.MachineParameter.lKeypadLightShutDown = (uint)Convert.ToUInt32(str);
+                            pmSave.MachineParameter.lKeypadLightShutDown = Convert.ToUInt32(str);
                             break;
                         case "Password":
                             pmSave.MachineParameter.lSysPassWord = IntToBcd(Convert.ToUInt32(str));
@@ -362,7 +362,7 @@ namespace WELSALOR
                             }
                             break;
                         case "Electrode Caution":
-                            pmSave.MachineParameter.lElecCautionCnt = (uint)Convert.ToUInt32(str);
+                            pmSave.MachineParameter.lElecCautionCnt = Convert.ToUInt32(str);
                             break;
                         case "Electrode Warning":
                             pmSave.MachineParameter.lElecWarningCnt = Convert.ToUInt32(str);
@@ -374,7 +374,7 @@ namespace WELSALOR
                             year = Convert.ToUInt32(s1[0]);
                             month = Convert.ToUInt32(s1[1]);
                             day = Convert.ToUInt32(s1[2]);
-                            val = (uint)pmSave.MachineParameter.lMaintLastClock;
+                            val = pmSave.MachineParameter.lMaintLastClock;
                             // Keeps the low 11 bits of the stored value and replaces only the
                             // packed date fields. Years above 4095, months above 15 and days above
                             // 31 are silently truncated by the masks.
@@ -388,7 +388,7 @@ namespace WELSALOR
                                 && BeltarixUtils.lastTime != 0)
                             {
                                 pmSave.MachineParameter.lMaintLastClock = BeltarixUtils.lastTime;
-                                DateTime time = BeltarixUtils.Uint2DateTime((uint)BeltarixUtils.lastTime);
+                                DateTime time = BeltarixUtils.Uint2DateTime(BeltarixUtils.lastTime);
                                 Grid.Rows[i].Cells[0].Value = (time.Year.ToString() + "-" + time.Month.ToString() + "-" + time.Day.ToString());
                             }
                             break;
@@ -397,7 +397,7 @@ namespace WELSALOR
                             year = Convert.ToUInt32(s2[0]);
                             month = Convert.ToUInt32(s2[1]);
                             day = Convert.ToUInt32(s2[2]);
-                            val = (uint)pmSave.MachineParameter.lMaintFirstClock;
+                            val = pmSave.MachineParameter.lMaintFirstClock;
                             // The low 11 bits are kept as they were. Only the date bits come from
                             // the grid.
                             val &= 0x000007FF;
@@ -427,14 +427,14 @@ namespace WELSALOR
                             break;
                        
                         case "Maintain Count":
-                            pmSave.MachineParameter.lMaintCount =(uint)Convert.ToUInt32(str);
+                            pmSave.MachineParameter.lMaintCount = Convert.ToUInt32(str);
                             break;
                         case "MaintFactoryLeave":
                             string[] s3 = str.Split('-');
                             year = Convert.ToUInt32(s3[0]);
                             month = Convert.ToUInt32(s3[1]);
                             day = Convert.ToUInt32(s3[2]);
-                            val = (uint)pmSave.MachineParameter.lMaintFactoryLeave;
+                            val = pmSave.MachineParameter.lMaintFactoryLeave;
                             val &= 0x000007FF;
                             val |= (year & 0x00000FFF) << 20 | (month & 0x0000000F) << 16 | (day & 0x0000001F) << 11;
                             pmSave.MachineParameter.lMaintFactoryLeave = val;
@@ -490,58 +490,58 @@ namespace WELSALOR
                         case "Reserved[0]":
                             // Convert.ToByte rejects values outside 0-255, so the cast after it
                             // never truncates.
-                            pmSave.MachineParameter.Reserved[0] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[0] = Convert.ToByte(str);
                             break;
                         case "Reserved[1]":
-                            pmSave.MachineParameter.Reserved[1] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[1] = Convert.ToByte(str);
                             break;
                         case "Reserved[2]":
-                            pmSave.MachineParameter.Reserved[2] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[2] = Convert.ToByte(str);
                             break;
                         case "Reserved[3]":
-                            pmSave.MachineParameter.Reserved[3] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[3] = Convert.ToByte(str);
                             break;
                         case "Reserved[4]":
-                            pmSave.MachineParameter.Reserved[4] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[4] = Convert.ToByte(str);
                             break;
                         case "Reserved[5]":
-                            pmSave.MachineParameter.Reserved[5] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[5] = Convert.ToByte(str);
                             break;
                         case "Reserved[6]":
-                            pmSave.MachineParameter.Reserved[6] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[6] = Convert.ToByte(str);
                             break;
                         case "Reserved[7]":
-                            pmSave.MachineParameter.Reserved[7] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[7] = Convert.ToByte(str);
                             break;
                         case "Reserved[8]":
-                            pmSave.MachineParameter.Reserved[8] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[8] = Convert.ToByte(str);
                             break;
                         case "Reserved[9]":
-                            pmSave.MachineParameter.Reserved[9] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[9] = Convert.ToByte(str);
                             break;
                         case "Reserved[10]":
-                            pmSave.MachineParameter.Reserved[10] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[10] = Convert.ToByte(str);
                             break;
                         case "Reserved[11]":
-                            pmSave.MachineParameter.Reserved[11] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[11] = Convert.ToByte(str);
                             break;
                         case "Reserved[12]":
-                            pmSave.MachineParameter.Reserved[12] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[12] = Convert.ToByte(str);
                             break;
                         case "Reserved[13]":
-                            pmSave.MachineParameter.Reserved[13] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[13] = Convert.ToByte(str);
                             break;
                         case "Reserved[14]":
-                            pmSave.MachineParameter.Reserved[14] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[14] = Convert.ToByte(str);
                             break;
                         case "Reserved[15]":
-                            pmSave.MachineParameter.Reserved[15] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[15] = Convert.ToByte(str);
                             break;
                         case "Reserved[16]":
-                            pmSave.MachineParameter.Reserved[16] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[16] = Convert.ToByte(str);
                             break;
                         case "Reserved[17]":
-                            pmSave.MachineParameter.Reserved[17] = (byte)Convert.ToByte(str);
+                            pmSave.MachineParameter.Reserved[17] = Convert.ToByte(str);
                             break;
                         default: break;
                     }

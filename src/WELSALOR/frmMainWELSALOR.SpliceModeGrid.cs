@@ -223,7 +223,7 @@ namespace WELSALOR
                     case "Gap Position":
                         // The gap position is stored with an offset of 50, so signed values fit in
                         // a byte field. For example, 50 shows as 0, 45 as -5 and 60 as 10.
-                        Grid.Rows[Row].Cells[Cnt].Value = ((int)p.SpliceMode[Cnt].bKerfOff - 50);
+                        Grid.Rows[Row].Cells[Cnt].Value = (p.SpliceMode[Cnt].bKerfOff - 50);
                         break;
                     case "Gap":
                         Grid.Rows[Row].Cells[Cnt].Value = p.SpliceMode[Cnt].bKerfGap;

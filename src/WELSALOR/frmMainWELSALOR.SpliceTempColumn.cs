@@ -35,70 +35,70 @@ namespace WELSALOR
 				case "EditTemplateName":
 					// The Edit* rows index str_Enable with the cast field value, so each of these
 					// fields must stay inside that array's range or the lookup throws.
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.TemplateName];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.TemplateName];
 					break;
 				case "EditModeName":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.ModeName];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.ModeName];
 					break;
 				case "EditModeNote":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.ModeNote];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.ModeNote];
 					break;
 				case "EditTargetLoss":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.TargetLoss];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.TargetLoss];
 					break;
 				case "EditAlignType":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.AlignType];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.AlignType];
 					break;
 				case "EditFocusRate":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.FocusRate];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.FocusRate];
 					break;
 				case "EditFiberMfd":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.FiberMfd];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.FiberMfd];
 					break;
 				case "EditArcAdjust":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.ArcAdjust];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.ArcAdjust];
 					break;
 				case "EditPullTest":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.PullTest];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.PullTest];
 					break;
 				case "EditEstimateOption":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.EstimateOption];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.EstimateOption];
 					break;
 				case "EditLossLimit":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.LossLimit];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.LossLimit];
 					break;
 				case "EditCoreLimit":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.CoreLimit];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.CoreLimit];
 					break;
 				case "EditCleaveLimit":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.CleaveLimit];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.CleaveLimit];
 					break;
 				case "EditKerfOption":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.KerfOption];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.KerfOption];
 					break;
 				case "EditClearArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.ClearArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.ClearArc];
 					break;
 				case "EditPreheatArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.PreheatArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.PreheatArc];
 					break;
 				case "EditFuseArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.FuseArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.FuseArc];
 					break;
 				case "EditTaperArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.TaperArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.TaperArc];
 					break;
 				case "EditSecondArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.SecondArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.SecondArc];
 					break;
 				case "EditAgainArc":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.AgainArc];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.AgainArc];
 					break;
 				case "EditFuseExposal":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.FuseExposal];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.FuseExposal];
 					break;
 				case "EditFuseSpeed":
-					Grid.Rows[i].Cells[Cnt].Value = str_Enable[(int)p.SpliceTemp[Cnt].propModeProp.FuseSpeed];
+					Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.SpliceTemp[Cnt].propModeProp.FuseSpeed];
 					break;
 				case "ModeIndex":
 					// Index values are placed in the cell as raw numbers, with no lookup table.
