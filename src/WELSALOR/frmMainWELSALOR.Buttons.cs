@@ -19,7 +19,7 @@ namespace WELSALOR
         private void picBoxRec_Click(object sender, System.EventArgs e)
         {
             //更改按钮的状态
-            ChangeBtnFlash(9);
+            ChangeBtnFlash((int)btnList.REC_BTN);
             int i;
             byte checksum;
             byte[] startCmd = new byte[1];
@@ -359,20 +359,20 @@ namespace WELSALOR
         private void picBoxRec_MouseLeave(object sender, System.EventArgs e)
         {
             this.picBoxRec.SendToBack();
-            ChangeBtnFace(9, 0);
+            ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入Rec按钮
         private void picBoxRec_MouseEnter(object sender, System.EventArgs e)
         {
             this.picBoxRec.BringToFront();
-            ChangeBtnFace(9, 1);
+            ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_BIG);
         }
 
         //保存到机器的按钮
         private void picBoxSend_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(10);
+            ChangeBtnFlash((int)btnList.SEND_BTN);
 
             //改变输入焦点
             ChangeFocus();
@@ -540,20 +540,20 @@ namespace WELSALOR
         private void picBoxSend_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxSend.SendToBack();
-            ChangeBtnFace(10, 0);
+            ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入保存按钮
         private void picBoxSend_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxSend.BringToFront();
-            ChangeBtnFace(10, 1);
+            ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_BIG);
         }
 
         //打开的按钮
         private void picBoxOpen_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(11);
+            ChangeBtnFlash((int)btnList.OPEN_BTN);
 
             openFileDialog.Title = "Open";
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -573,20 +573,20 @@ namespace WELSALOR
         private void picBoxOpen_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxOpen.SendToBack();
-            ChangeBtnFace(11, 0);
+            ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入打开按钮
         private void picBoxOpen_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxOpen.BringToFront();
-            ChangeBtnFace(11, 1);
+            ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_BIG);
         }
 
         //写入Flash内存的按钮
         private void picBoxFlashPar_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(12);
+            ChangeBtnFlash((int)btnList.FLASHPAR_BTN);
             int i;
             byte[] cmdBytes = new byte[5];
             ChangeBtnEnable(false);
@@ -656,20 +656,20 @@ namespace WELSALOR
         private void picBoxFlashPar_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxFlashPar.SendToBack();
-            ChangeBtnFace(12, 0);
+            ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入保存参数到Flash按钮
         private void picBoxFlashPar_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxFlashPar.BringToFront();
-            ChangeBtnFace(12, 1);
+            ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_BIG);
         }
 
         //Unlock button: sends the unlock command
         private void pictureUnlock_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(18);
+            ChangeBtnFlash((int)btnList.UNLOCK_BTN);
             ChangeBtnEnable(false);
 
             if (StartLinuxCom() != 0)
@@ -687,7 +687,7 @@ namespace WELSALOR
         //初始化参数的按钮
         private void picBoxInit_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(13);
+            ChangeBtnFlash((int)btnList.INIT_BTN);
 
             frmShowMessage frm = new frmShowMessage("Are you sure to initial all parameters?", 2); //初始值咨询窗口
 
@@ -702,20 +702,20 @@ namespace WELSALOR
         private void picBoxInit_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxInit.SendToBack();
-            ChangeBtnFace(13, 0);
+            ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入初始化参数按钮
         private void picBoxInit_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxInit.BringToFront();
-            ChangeBtnFace(13, 1);
+            ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_BIG);
         }
 
         //新增的按钮
         private void picBoxNew_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(14);
+            ChangeBtnFlash((int)btnList.NEW_BTN);
 
             AddGrid(dgvSpMode, dgvHtMode, dgvSpTemp, dgvHtTemp, pmSave, m_CurGrid);
         }
@@ -724,20 +724,20 @@ namespace WELSALOR
         private void picBoxNew_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxNew.SendToBack();
-            ChangeBtnFace(14, 0);
+            ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入新增按钮
         private void picBoxNew_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxNew.BringToFront();
-            ChangeBtnFace(14, 1);
+            ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_BIG);
         }
 
         //修改密码按钮
         private void picBoxChPwd_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(15);
+            ChangeBtnFlash((int)btnList.CHGPWD_BTN);
 
             frmChangePwd frm = new frmChangePwd();
             frm.StartPosition = FormStartPosition.CenterParent;
@@ -748,20 +748,20 @@ namespace WELSALOR
         private void picBoxChPwd_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxChPwd.SendToBack();
-            ChangeBtnFace(15, 0);
+            ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入修改密码按钮
         private void picBoxChPwd_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxChPwd.BringToFront();
-            ChangeBtnFace(15, 1);
+            ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_BIG);
         }
 
         //删除按钮
         private void picBoxDel_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(16);
+            ChangeBtnFlash((int)btnList.DEL_BTN);
 
             DelGrid(dgvSpMode, dgvHtMode, dgvSpTemp, dgvHtTemp, pmSave, m_CurGrid);
         }
@@ -770,14 +770,14 @@ namespace WELSALOR
         private void picBoxDel_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxDel.SendToBack();
-            ChangeBtnFace(16, 0);
+            ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入删除按钮
         private void picBoxDel_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxDel.BringToFront();
-            ChangeBtnFace(16, 1);
+            ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_BIG);
         }
 
         //退出按钮
@@ -785,7 +785,7 @@ namespace WELSALOR
         {
             try
             {
-                ChangeBtnFlash(17);
+                ChangeBtnFlash((int)btnList.EXIT_BTN);
                 this.Close();
                 //基础界面得到显示。
                 parentForm.Show();
@@ -801,7 +801,7 @@ namespace WELSALOR
         private void picBoxExit_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxExit.SendToBack();
-            ChangeBtnFace(17, 0);
+            ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入退出按钮
@@ -811,7 +811,7 @@ namespace WELSALOR
             picBoxExit.BringToFront();
             try
             {
-                ChangeBtnFace(17, 1);
+                ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_BIG);
 
             }
             catch (Exception)
@@ -833,7 +833,7 @@ namespace WELSALOR
             if (this.picBoxSetDate.Enabled)
             {
                 this.picBoxSetDate.BringToFront();
-                ChangeBtnFace(22, 1);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_BIG);
             }
            
         }
@@ -843,14 +843,14 @@ namespace WELSALOR
             if (this.picBoxSetDate.Enabled)
             {
                 this.picBoxSetDate.SendToBack();
-                ChangeBtnFace(22, 0);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_SMALL);
             }
         }
 
         //串口按钮
         private void picBoxCom_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(6);
+            ChangeBtnFlash((int)btnList.COMNO_BTN);
         }
 
         //当鼠标离开串口按钮
@@ -887,7 +887,7 @@ namespace WELSALOR
         //串口标签
         private void labCOM_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(6);
+            ChangeBtnFlash((int)btnList.COMNO_BTN);
         }
 
         //当鼠标离开串口标签

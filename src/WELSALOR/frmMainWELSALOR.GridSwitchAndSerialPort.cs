@@ -88,8 +88,8 @@ namespace WELSALOR
                     picBoxDel.Enabled = true;
 
                     //熔接和加热模式插入新行和删除行定义为绿色
-                    ChangeBtnFace(14, 0);
-                    ChangeBtnFace(16, 0);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
                 }
                 else
                 {
@@ -98,8 +98,8 @@ namespace WELSALOR
                     picBoxDel.Enabled = false;
 
                     //熔接和加热模式插入新行和删除行定义为灰色
-                    ChangeBtnFace(14, 3);
-                    ChangeBtnFace(16, 3);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
                 }
             }
             else
@@ -109,8 +109,8 @@ namespace WELSALOR
                 picBoxDel.Enabled = false;
 
                 //熔接和加热模式插入新行和删除行定义为灰色
-                ChangeBtnFace(14, 3);
-                ChangeBtnFace(16, 3);
+                ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
             }
 
             // Grids 3 to 10 are the parameter pages; they get the side menu and, after data has
@@ -129,7 +129,7 @@ namespace WELSALOR
                     picBoxInit.Enabled = true;
 
                     //按钮操作
-                    ChangeBtnFace(13, 0);
+                    ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
                 }
             }
             else
@@ -142,7 +142,7 @@ namespace WELSALOR
                 picBoxInit.Enabled = false;
 
                 //按钮操作
-                ChangeBtnFace(13, 3);
+                ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_DISNABLE);
             }
 
             bChanging = false;
@@ -322,10 +322,10 @@ namespace WELSALOR
                 picBoxSetDate.Enabled = true;
 
                 //保存和下发定义为绿色
-                ChangeBtnFace(7, 0);
-                ChangeBtnFace(10, 0);
-                ChangeBtnFace(8, 0);
-                ChangeBtnFace(22, 0);
+                ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_SMALL);
 
                 // This only turns buttons on. On other menus they keep the state ChangeGrid last
                 // gave them.
@@ -335,8 +335,8 @@ namespace WELSALOR
                     picBoxDel.Enabled = true;
 
                     //熔接和加热模式插入新行和删除行定义为绿色
-                    ChangeBtnFace(14, 0);
-                    ChangeBtnFace(16, 0);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
                 }
 
                 if (m_CurGrid >= 3 && m_CurGrid <= 10)
@@ -347,7 +347,7 @@ namespace WELSALOR
                     picBoxInit.Enabled = true;
 
                     //恢复出厂设置定义为绿色
-                    ChangeBtnFace(13, 0);
+                    ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
                 }
 
                 return Convert.ToInt32(MsgIndex.MSG_OK);

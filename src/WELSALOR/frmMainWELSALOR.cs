@@ -48,29 +48,29 @@ namespace WELSALOR
             // m_pImgBtn index is the btn number passed to ChangeBtnFace and must match the same
             // entry in bitmapNameTab. For example, 19 is Minimize and 20 is Close in their hover
             // handlers.
-            m_pImgBtn[0] = picBoxSpliceMode;
-            m_pImgBtn[1] = picBoxHeaterMode;
-            m_pImgBtn[2] = picBoxRecord;
-            m_pImgBtn[3] = picBoxParam;
-            m_pImgBtn[4] = picBoxSpliceTemp;
-            m_pImgBtn[5] = picBoxHeaterTemp;
-            m_pImgBtn[6] = picBoxCom;
-            m_pImgBtn[7] = picBoxSave;
-            m_pImgBtn[8] = picBoxSaveRecord;
-            m_pImgBtn[9] = picBoxRec;
-            m_pImgBtn[10] = picBoxSend;
-            m_pImgBtn[11] = picBoxOpen;
-            m_pImgBtn[12] = picBoxFlashPar;
-            m_pImgBtn[13] = picBoxInit;
-            m_pImgBtn[14] = picBoxNew;
-            m_pImgBtn[15] = picBoxChPwd;
-            m_pImgBtn[16] = picBoxDel;
-            m_pImgBtn[17] = picBoxExit;
-            m_pImgBtn[18] = pictureUnlock;
-            m_pImgBtn[19] = picBoxMinimize;
-            m_pImgBtn[20] = picBoxClose;
-            m_pImgBtn[21] = picBoxSetLang;
-            m_pImgBtn[22] = picBoxSetDate;
+            m_pImgBtn[(int)btnList.SPMODE_BTN] = picBoxSpliceMode;
+            m_pImgBtn[(int)btnList.HTMODE_BTN] = picBoxHeaterMode;
+            m_pImgBtn[(int)btnList.RECORD_BTN] = picBoxRecord;
+            m_pImgBtn[(int)btnList.PARAM_BTN] = picBoxParam;
+            m_pImgBtn[(int)btnList.SPTEMP_BTN] = picBoxSpliceTemp;
+            m_pImgBtn[(int)btnList.HTTEMP_BTN] = picBoxHeaterTemp;
+            m_pImgBtn[(int)btnList.COMNO_BTN] = picBoxCom;
+            m_pImgBtn[(int)btnList.SAVE_BTN] = picBoxSave;
+            m_pImgBtn[(int)btnList.SAVERD_BTN] = picBoxSaveRecord;
+            m_pImgBtn[(int)btnList.REC_BTN] = picBoxRec;
+            m_pImgBtn[(int)btnList.SEND_BTN] = picBoxSend;
+            m_pImgBtn[(int)btnList.OPEN_BTN] = picBoxOpen;
+            m_pImgBtn[(int)btnList.FLASHPAR_BTN] = picBoxFlashPar;
+            m_pImgBtn[(int)btnList.INIT_BTN] = picBoxInit;
+            m_pImgBtn[(int)btnList.NEW_BTN] = picBoxNew;
+            m_pImgBtn[(int)btnList.CHGPWD_BTN] = picBoxChPwd;
+            m_pImgBtn[(int)btnList.DEL_BTN] = picBoxDel;
+            m_pImgBtn[(int)btnList.EXIT_BTN] = picBoxExit;
+            m_pImgBtn[(int)btnList.UNLOCK_BTN] = pictureUnlock;
+            m_pImgBtn[(int)btnList.MIN_BTN] = picBoxMinimize;
+            m_pImgBtn[(int)btnList.CLOSE_BTN] = picBoxClose;
+            m_pImgBtn[(int)btnList.SETLANG_BTN] = picBoxSetLang;
+            m_pImgBtn[(int)btnList.SETDATE_BIN] = picBoxSetDate;
 
             // Every grid starts disabled. Filling m_pGrid first is what lets this loop reach all
             // of them.
@@ -117,7 +117,7 @@ namespace WELSALOR
             if (iUserType == 1) //UserType == 1 使用模式
             {
                 picBoxParam.Enabled = false;
-                ChangeBtnFace(3, 3);
+                ChangeBtnFace((int)btnList.PARAM_BTN, (int)btnState.STATE_DISNABLE);
             }
             if (iUserType != 2)  //语言选择只有技术员开放使用
             {
@@ -175,30 +175,30 @@ namespace WELSALOR
         {
             try
             {
-                ChangeBtnFace(0, 0);
-                ChangeBtnFace(1, 0);
-                ChangeBtnFace(2, 0);
-                ChangeBtnFace(3, 0);
-                ChangeBtnFace(4, 0);
-                ChangeBtnFace(5, 0);
-                ChangeBtnFace(6, 0);
-                ChangeBtnFace(9, 0);
-                ChangeBtnFace(11, 0);
-                ChangeBtnFace(12, 0);
-                ChangeBtnFace(15, 0);
-                ChangeBtnFace(17, 0);
-                ChangeBtnFace(18, 0);
-                ChangeBtnFace(19, 0);
-                ChangeBtnFace(20, 0);
+                ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.PARAM_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.COMNO_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.UNLOCK_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_SMALL);
 
-                ChangeBtnFace(7, 3);
-                ChangeBtnFace(10, 3);
-                ChangeBtnFace(8, 3);
-                ChangeBtnFace(13, 3);
-                ChangeBtnFace(14, 3);
-                ChangeBtnFace(16, 3);
-                ChangeBtnFace(21, 0);
-                ChangeBtnFace(22, 3);
+                ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SETLANG_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_DISNABLE);
 
                 BitmapRegion.CreateControlRegion(picBoxLeft, strTobmp(strPath + "ScrollBar.bmp"));
                 BitmapRegion.CreateControlRegion(picBoxRight, strTobmp(strPath + "ScrollBar.bmp"));
@@ -301,12 +301,12 @@ namespace WELSALOR
 
         private void picBoxMinimize_MouseLeave(object sender, EventArgs e)
         {
-            ChangeBtnFace(19, 0);
+            ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxMinimize_MouseEnter(object sender, EventArgs e)
         {
-            ChangeBtnFace(19, 1);
+            ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxClose_Click(object sender, EventArgs e)
@@ -322,12 +322,12 @@ namespace WELSALOR
 
         private void picBoxClose_MouseLeave(object sender, EventArgs e)
         {
-            ChangeBtnFace(20, 0);
+            ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxClose_MouseEnter(object sender, EventArgs e)
         {
-            ChangeBtnFace(20, 1);
+            ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void WhichdgvVisable(int curGrid)
@@ -351,23 +351,23 @@ namespace WELSALOR
 
         public void ChangeBtnFace(int btn, int btnstate)
         {
-            // Button number 23 has no image slot and is ignored.
-            if (btn == 23) return;
+            // NONE_BTN (23) has no image slot and is ignored.
+            if (btn == (int)btnList.NONE_BTN) return;
             string bmptemp;
             // The states are 0 normal, 1 hover, 2 flash and 3 disabled. Any other value falls back
             // to the disabled image.
             switch (btnstate)
             {
-                case 0:
+                case (int)btnState.STATE_SMALL:
                     bmptemp = bitmapNameTab[btn].stateSmall;
                     break;
-                case 1:
+                case (int)btnState.STATE_BIG:
                     bmptemp = bitmapNameTab[btn].stateBig;
                     break;
-                case 2:
+                case (int)btnState.STATE_FLASH:
                     bmptemp = bitmapNameTab[btn].stateFlash;
                     break;
-                case 3:
+                case (int)btnState.STATE_DISNABLE:
                     bmptemp = bitmapNameTab[btn].stateDisnable;
                     break;
                 default:
@@ -399,11 +399,11 @@ namespace WELSALOR
 
         private void ChangeBtnFlash(int btn)
         {
-            ChangeBtnFace(btn, 2);
+            ChangeBtnFace(btn, (int)btnState.STATE_FLASH);
             // The UI thread sleeps 100 ms, so every click that flashes stalls the window for that
             // long.
             System.Threading.Thread.Sleep(100);
-            ChangeBtnFace(btn, 1);
+            ChangeBtnFace(btn, (int)btnState.STATE_BIG);
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
@@ -530,7 +530,7 @@ namespace WELSALOR
         #region dgvMenu
         private void picBoxSpliceMode_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(0);
+            ChangeBtnFlash((int)btnList.SPMODE_BTN);
             ChangeFocus();
             // ChangeFocus ends the current cell edit. If validation failed, the grid does not
             // change and the user stays on the bad cell.
@@ -546,18 +546,18 @@ namespace WELSALOR
         private void picBoxSpliceMode_MouseLeave(object sender, EventArgs e)
         {
             picBoxSpliceMode.SendToBack();
-            ChangeBtnFace(0, 0);
+            ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSpliceMode_MouseEnter(object sender, EventArgs e)
         {
             picBoxSpliceMode.BringToFront();
-            ChangeBtnFace(0, 1);
+            ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxHeaterMode_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(1);
+            ChangeBtnFlash((int)btnList.HTMODE_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -569,17 +569,17 @@ namespace WELSALOR
         private void picBoxHeaterMode_MouseLeave(object sender, EventArgs e)
         {
             picBoxHeaterMode.SendToBack();
-            ChangeBtnFace(1, 0);
+            ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxHeaterMode_MouseEnter(object sender, EventArgs e)
         {
             picBoxHeaterMode.BringToFront();
-            ChangeBtnFace(1, 1);
+            ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_BIG);
         }
         private void picBoxRecord_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(2);
+            ChangeBtnFlash((int)btnList.RECORD_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -591,18 +591,18 @@ namespace WELSALOR
         private void picBoxRecord_MouseLeave(object sender, EventArgs e)
         {
             picBoxRecord.SendToBack();
-            ChangeBtnFace(2, 0);
+            ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxRecord_MouseEnter(object sender, EventArgs e)
         {
             picBoxRecord.BringToFront();
-            ChangeBtnFace(2, 1);
+            ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxParam_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(3);
+            ChangeBtnFlash((int)btnList.PARAM_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -621,7 +621,7 @@ namespace WELSALOR
 
         private void picBoxSpliceTemp_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(4);
+            ChangeBtnFlash((int)btnList.SPTEMP_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -635,18 +635,18 @@ namespace WELSALOR
         private void picBoxSpliceTemp_MouseLeave(object sender, EventArgs e)
         {
             picBoxSpliceTemp.SendToBack();
-            ChangeBtnFace(4, 0);
+            ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSpliceTemp_MouseEnter(object sender, EventArgs e)
         {
             picBoxSpliceTemp.BringToFront();
-            ChangeBtnFace(4, 1);
+            ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxHeaterTemp_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(5);
+            ChangeBtnFlash((int)btnList.HTTEMP_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -658,20 +658,20 @@ namespace WELSALOR
         private void picBoxHeaterTemp_MouseLeave(object sender, EventArgs e)
         {
             picBoxHeaterTemp.SendToBack();
-            ChangeBtnFace(5, 0);
+            ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxHeaterTemp_MouseEnter(object sender, EventArgs e)
         {
             picBoxHeaterTemp.BringToFront();
-            ChangeBtnFace(5, 1);
+            ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_BIG);
         }
        
         #endregion
 
         private void picBoxSetLang_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(21);
+            ChangeBtnFlash((int)btnList.SETLANG_BTN);
             // The dialog gets the current flag as hex text and returns uValue.
             frmLanguages dlg = new frmLanguages(0, sLangurageFlag0);
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -696,7 +696,7 @@ namespace WELSALOR
 
         private void picBoxSave_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(7);
+            ChangeBtnFlash((int)btnList.SAVE_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -724,18 +724,18 @@ namespace WELSALOR
         private void picBoxSave_MouseLeave(object sender, EventArgs e)
         {
             picBoxSave.SendToBack();
-            ChangeBtnFace(7, 0);
+            ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSave_MouseEnter(object sender, EventArgs e)
         {
             picBoxSave.BringToFront();
-            ChangeBtnFace(7, 1);
+            ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxSaveRecord_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(8);
+            ChangeBtnFlash((int)btnList.SAVERD_BTN);
             saveFileDialog.DefaultExt = "xls";
             saveFileDialog.Filter = "Excel File(*.xls)|*.xls";
             saveFileDialog.RestoreDirectory = true;
@@ -752,13 +752,13 @@ namespace WELSALOR
         private void picBoxSaveRecord_MouseLeave(object sender, EventArgs e)
         {
             picBoxSaveRecord.SendToBack();
-            ChangeBtnFace(8, 0);
+            ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSaveRecord_MouseEnter(object sender, EventArgs e)
         {
             picBoxSaveRecord.BringToFront();
-            ChangeBtnFace(8, 1);
+            ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_BIG);
         }
 
         /// <summary>
