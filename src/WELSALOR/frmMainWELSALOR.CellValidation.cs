@@ -393,24 +393,24 @@ namespace WELSALOR
             // length and confirmation checks are done after the value is committed.
             if (Machine_Table[g_CurRow].strFlag == "Machine Serial Num")
             {
-                UInt32 num1 = BcdToInt(pmSave.MachineParameter.lMachSerNum);
-                UInt32 num2 = BcdToInt(pmSave.MachineParameter.lMachSerNumF3);
-                string num3 = dgvMachine.Rows[g_CurRow].Cells[0].Value.ToString();
+                UInt32 serialNum = BcdToInt(pmSave.MachineParameter.lMachSerNum);
+                UInt32 serialPrefix = BcdToInt(pmSave.MachineParameter.lMachSerNumF3);
+                string cellText = dgvMachine.Rows[g_CurRow].Cells[0].Value.ToString();
                 string str = "";
                 // When the stored three-digit prefix reads back as 4119 it is shown as "000", so
                 // the displayed serial is always 3 + 8 = 11 digits, e.g. prefix 12 and number 345
                 // give "01200000345".
-                if (num2 == 0x4119)
+                if (serialPrefix == 0x4119)
                 {
-                    str = "000" + num1.ToString().PadLeft(8, '0');
+                    str = "000" + serialNum.ToString().PadLeft(8, '0');
                 }
                 else
                 {
-                    str = num2.ToString().PadLeft(3, '0') + num1.ToString().PadLeft(8, '0');
+                    str = serialPrefix.ToString().PadLeft(3, '0') + serialNum.ToString().PadLeft(8, '0');
                 }
                 // A dialog is shown only when the cell differs from the value rebuilt from the
                 // stored BCD fields, so re-validating an unchanged cell asks nothing.
-                if (str != num3.ToString())
+                if (str != cellText)
                 {
                     frmShowMessage frmms = new frmShowMessage("Sure to modify?", 2);
                     if (frmms.ShowDialog() == System.Windows.Forms.DialogResult.OK)

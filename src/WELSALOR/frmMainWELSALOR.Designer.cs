@@ -978,11 +978,11 @@ namespace WELSALOR
         {
             int n = 0;
             int i, j, k;
-            int[] arry = new int[1];
+            int[] ibits = new int[1];
             string strTem;
             byte[] Temp;
 
-            tabStruct[] MyStruct = HtTemp_Table;
+            tabStruct[] tab = HtTemp_Table;
             for (i = 0; i < HT_TEMP_MAX_COL; i++)
             {
                 if (pmSave.HeaterTemp[i].bModeDefine != 0)
@@ -993,20 +993,20 @@ namespace WELSALOR
                         for (j = 0; j < Grid.Rows.Count; j++)
                         {
                             strTem = Grid.Rows[j].Cells[i].Value.ToString();
-                            switch (MyStruct[j].strFlag)
+                            switch (tab[j].strFlag)
                             {
 
                                 #region HeaterTemp
                                 case "EditTemplateName":
-                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { arry[0] = k; BitArray b = new BitArray(arry); tmpBit.Set(0, b.Get(0)); break; } k++; }
+                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { ibits[0] = k; BitArray b = new BitArray(ibits); tmpBit.Set(0, b.Get(0)); break; } k++; }
                                     break;
                                 case "EditModeName":
-                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { arry[0] = k; BitArray b = new BitArray(arry); tmpBit.Set(1, b.Get(0)); break; } k++; }
+                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { ibits[0] = k; BitArray b = new BitArray(ibits); tmpBit.Set(1, b.Get(0)); break; } k++; }
                                     break;
                                 case "EditModeNote":
-                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { arry[0] = k; BitArray b = new BitArray(arry); tmpBit.Set(2, b.Get(0)); break; } k++; }
-                                    tmpBit.CopyTo(arry, 0);
-                                    pmSave.HeaterTemp[i].propModeProp.Data = Convert.ToUInt32(arry[0].ToString());
+                                    k = 0; while (k < str_Enable.Length) { if (strTem == str_Enable[k]) { ibits[0] = k; BitArray b = new BitArray(ibits); tmpBit.Set(2, b.Get(0)); break; } k++; }
+                                    tmpBit.CopyTo(ibits, 0);
+                                    pmSave.HeaterTemp[i].propModeProp.Data = Convert.ToUInt32(ibits[0].ToString());
                                     break;
                                 case "ModeIndex":
                                     pmSave.HeaterTemp[i].bModeIndex = Convert.ToByte(strTem);
@@ -1340,7 +1340,7 @@ namespace WELSALOR
 
         private int FillRecordGrid(DataGridView rdGrid, StorageRecord[] rf)
         {
-            tabStruct[] MyStruct = Record_Table;
+            tabStruct[] tab = Record_Table;
             int n = 0;
             int m;
             int length = byteLength;
@@ -1351,7 +1351,7 @@ namespace WELSALOR
                 for (m = 0; m < 21; m++)
                 {
                     #region Record
-                    switch (MyStruct[m].strFlag)
+                    switch (tab[m].strFlag)
                     {
                         case "RecordNumber":         //  No.
                             rdGrid.Rows[i].Cells[m].Value = (i + 1).ToString();

@@ -12,10 +12,10 @@ namespace WELSALOR
         //保存电机参数
         private int CheckFact_MotorGrid(DataGridView Grid, ParameterModule p)
         {
-            // Row i is matched to m_Table[i] by position, so the rows in the language file section
+            // Row i is matched to tab[i] by position, so the rows in the language file section
             // must be in the same order as Factory_Motor_Table, and there must be no more rows
             // than table entries.
-            tabStruct[] m_Table = Factory_Motor_Table;
+            tabStruct[] tab = Factory_Motor_Table;
             try
             {
                 //检查校验数据
@@ -26,7 +26,7 @@ namespace WELSALOR
                     string strDisplay = Grid.Rows[i].Cells[0].Value.ToString();
                     // The switch uses the table flag, not the row header text, so translated
                     // labels in the language file do not affect which field is written.
-                    switch (m_Table[i].strFlag)
+                    switch (tab[i].strFlag)
                     {
                         case "L Press Clearance":
                             // Clearances are parsed as UInt32, so a negative or fractional entry
@@ -363,7 +363,7 @@ namespace WELSALOR
         private void FillFact_MotorDisGrid(DataGridView Grid, ParameterModule p)
         {
             //获取表格行
-            tabStruct[] m_Table = Factory_MotorDis_Table;
+            tabStruct[] tab = Factory_MotorDis_Table;
 
             // The grid row count comes from the language file, and each row is used as an index
             // into Factory_MotorDis_Table. A file with more rows than the table throws here, and
@@ -371,7 +371,7 @@ namespace WELSALOR
             for (int i = 0; i < Grid.Rows.Count; i++)
             {
 
-                string strFlag = m_Table[i].strFlag;
+                string strFlag = tab[i].strFlag;
                 switch (strFlag)
                 {
                     case "L Press Home Pos":

@@ -277,14 +277,14 @@ namespace WELSALOR
             try
             {
                 //转CRC
-                byte[] pb1 = BeltarixUtils.StructToBytes(pmSave.FactroyParameter.FactorSysPar);
+                byte[] data = BeltarixUtils.StructToBytes(pmSave.FactroyParameter.FactorSysPar);
                 // The checksum covers only the first 124 bytes of the serialized record. If fields
                 // are added, removed or resized ahead of that offset, this count must change with
-                // them. It is computed from pb1, which is taken after the edit loop, so it
+                // them. It is computed from data, which is taken after the edit loop, so it
                 // reflects the new values. Moving this step before the loop would store a checksum
                 // for the old values.
                 pmSave.FactroyParameter.FactorSysPar.DataCrc =
-                    crc32c(pb1, 124);
+                    crc32c(data, 124);
             }
             catch
             {

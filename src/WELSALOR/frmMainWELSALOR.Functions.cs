@@ -26,7 +26,7 @@ namespace WELSALOR
             // SpMode_Table[k].strFlag, so the grid rows and the table entries must stay in the
             // same order and count.
             int i, j;
-            tabStruct[] mydata = SpMode_Table;
+            tabStruct[] tab = SpMode_Table;
             byte[] strTemplate;
             String strValue;
             int[] iValue = new int[1];
@@ -52,7 +52,7 @@ namespace WELSALOR
                             // reports an input error and the method returns -1.
                             strValue = Grid.Rows[k].Cells[i].Value.ToString();
 
-                            switch (mydata[k].strFlag)
+                            switch (tab[k].strFlag)
                             {
                                 // The name fields are fixed 8-byte buffers. At most 7 bytes are
                                 // copied, so the last byte stays 0. For example, "ABCDEFGHIJ" is
@@ -746,7 +746,7 @@ namespace WELSALOR
                 // The language file is read as UTF-8 text, one grid row header per line.
                 sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding("utf-8"));
                 String thisLine = sr.ReadLine();
-                int setFalg = 0;
+                int setFlag = 0;
                 int iInsertIndex = 0;
                 while (thisLine != null)
                 {
@@ -771,7 +771,7 @@ namespace WELSALOR
 
                     // Lines are added only after the start marker has been seen. All text before
                     // "[HtMode_Menu]" is ignored.
-                    if (setFalg == 1)
+                    if (setFlag == 1)
                     {
                         Grid.Rows.Add();
                         Grid.Rows[iInsertIndex].HeaderCell.Value = thisLine;
@@ -781,7 +781,7 @@ namespace WELSALOR
                     // The flag is set after the add check, so the "[HtMode_Menu]" marker line
                     // itself never becomes a row.
                     if (thisLine == "[HtMode_Menu]")
-                        setFalg = 1;
+                        setFlag = 1;
 
                
                     //read next line

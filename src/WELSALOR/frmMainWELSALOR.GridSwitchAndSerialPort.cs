@@ -570,14 +570,14 @@ namespace WELSALOR
                 return;
             }
 
-            int leastpos;
+            int markerPos;
             //垂直滚动
             if (m_pGrid[m_CurGrid].RowCount > 1)
             {
-                leastpos = (int)(Row * MAX_HEIGHT_F / (m_pGrid[m_CurGrid].RowCount - 1));
-                if ((leastpos + 2) < MAX_HEIGHT)
+                markerPos = (int)(Row * MAX_HEIGHT_F / (m_pGrid[m_CurGrid].RowCount - 1));
+                if ((markerPos + 2) < MAX_HEIGHT)
                 {
-                    picBoxVPoint.Top = leastpos + 2;
+                    picBoxVPoint.Top = markerPos + 2;
                 }
                 else
                 {
@@ -587,10 +587,10 @@ namespace WELSALOR
             //水平滚动
             if (m_pGrid[m_CurGrid].ColumnCount > 1)
             {
-                leastpos = (int)(Col * MAX_WIDTH_F / (m_pGrid[m_CurGrid].ColumnCount - 1));
-                if ((leastpos + 2) < MAX_WIDTH)
+                markerPos = (int)(Col * MAX_WIDTH_F / (m_pGrid[m_CurGrid].ColumnCount - 1));
+                if ((markerPos + 2) < MAX_WIDTH)
                 {
-                    picBoxHPoint.Left = leastpos + 2;
+                    picBoxHPoint.Left = markerPos + 2;
                 }
                 else
                 {
@@ -1213,27 +1213,27 @@ namespace WELSALOR
                 return;
             }
 
-            DataGridView mydgv = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
 
             int y, x;
 
-            if (mydgv.CurrentCell != null)
+            if (dgv.CurrentCell != null)
             {
-                x = mydgv.CurrentCell.ColumnIndex;
-                y = mydgv.CurrentCell.RowIndex;
+                x = dgv.CurrentCell.ColumnIndex;
+                y = dgv.CurrentCell.RowIndex;
 
                 if (e.Delta > 0)
                 {
                     if (y > 0)
                     {
-                        mydgv.CurrentCell = mydgv[x, y - 1];
+                        dgv.CurrentCell = dgv[x, y - 1];
                     }
                 }
                 else
                 {
-                    if (y < mydgv.Rows.Count - 1)
+                    if (y < dgv.Rows.Count - 1)
                     {
-                        mydgv.CurrentCell = mydgv[x, y + 1];
+                        dgv.CurrentCell = dgv[x, y + 1];
                     }
                 }
             }

@@ -29,12 +29,12 @@ namespace WELSALOR
             // Only columns whose stored bModeDefine is non-zero are converted back into records;
             // undefined modes keep whatever pmSave already holds and get no new checksum.
             int i, j;
-            tabStruct[] tab_ptr = HtMode_Table;
-            byte[] astr_p;
+            tabStruct[] tab = HtMode_Table;
+            byte[] textBytes;
             string str;
             int[] ibits = new int[1];
             // Each grid column i maps to pmSave.HeaterMode[i], and each grid row j is interpreted
-            // by tab_ptr[j].strFlag, so the row order of the grid must match the order of
+            // by tab[j].strFlag, so the row order of the grid must match the order of
             // HtMode_Table.
             for (i = 0; i < HT_MODE_MAX_COL; i++)
             {
@@ -54,14 +54,14 @@ namespace WELSALOR
                             // A null cell value throws here, and the catch below reports it as an
                             // input error for the whole grid.
                             str = Grid.Rows[j].Cells[i].Value.ToString();
-                            switch (tab_ptr[j].strFlag)
+                            switch (tab[j].strFlag)
                             {
                                 case "Template":
                                     // Fixed 8-byte field: at most 7 characters are copied, so the
                                     // last byte always stays zero as a terminator. For example
                                     // "ABCDEFGHIJ" is stored as "ABCDEFG" followed by one zero
                                     // byte.
-                                    astr_p = new byte[8];
+                                    textBytes = new byte[8];
                                     if (str.Length < 8)
                                     {
                                         // The byte count copied is the character count, which
@@ -69,42 +69,42 @@ namespace WELSALOR
                                         // character; a character that encodes to more bytes gets
                                         // cut short, and a longer byte run is never copied past
                                         // str.Length.
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 7);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 7);
                                     }
                                     // The whole 8-byte buffer is copied, so any old bytes beyond
                                     // the new text are overwritten with zeros.
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].TemplateName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].TemplateName, 0, 8);
                                     break;
                                 case "Name":
                                     // Same 8-byte, 7-character rule as the template name.
-                                    astr_p = new byte[8];
+                                    textBytes = new byte[8];
                                     if (str.Length < 8)
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 7);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 7);
                                     }
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].ModeName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].ModeName, 0, 8);
                                     break;
                                 case "Note":
                                     // The note field holds 16 bytes: at most 15 characters are
                                     // copied and the last byte stays zero.
-                                    astr_p = new byte[16];
+                                    textBytes = new byte[16];
                                     if (str.Length < 16)
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 15);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 15);
                                     }
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].ModeNote, 0, 16);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].ModeNote, 0, 16);
                                     break;
                                 case "Heater Contrl":
                                     // The stored value is the list index plus 2, so the first

@@ -370,10 +370,10 @@ namespace WELSALOR
                         case "Last Maintenance":
                             // The text must be "year-month-day". Fewer than three parts throws
                             // IndexOutOfRange, which is also caught below.
-                            string[] s1 = str.Split('-');
-                            year = Convert.ToUInt32(s1[0]);
-                            month = Convert.ToUInt32(s1[1]);
-                            day = Convert.ToUInt32(s1[2]);
+                            string[] lastDate = str.Split('-');
+                            year = Convert.ToUInt32(lastDate[0]);
+                            month = Convert.ToUInt32(lastDate[1]);
+                            day = Convert.ToUInt32(lastDate[2]);
                             val = pmSave.MachineParameter.lMaintLastClock;
                             // Keeps the low 11 bits of the stored value and replaces only the
                             // packed date fields. Years above 4095, months above 15 and days above
@@ -393,10 +393,10 @@ namespace WELSALOR
                             }
                             break;
                         case "First Maintenance":
-                            string[] s2 = str.Split('-');
-                            year = Convert.ToUInt32(s2[0]);
-                            month = Convert.ToUInt32(s2[1]);
-                            day = Convert.ToUInt32(s2[2]);
+                            string[] firstDate = str.Split('-');
+                            year = Convert.ToUInt32(firstDate[0]);
+                            month = Convert.ToUInt32(firstDate[1]);
+                            day = Convert.ToUInt32(firstDate[2]);
                             val = pmSave.MachineParameter.lMaintFirstClock;
                             // The low 11 bits are kept as they were. Only the date bits come from
                             // the grid.
@@ -430,10 +430,10 @@ namespace WELSALOR
                             pmSave.MachineParameter.lMaintCount = Convert.ToUInt32(str);
                             break;
                         case "MaintFactoryLeave":
-                            string[] s3 = str.Split('-');
-                            year = Convert.ToUInt32(s3[0]);
-                            month = Convert.ToUInt32(s3[1]);
-                            day = Convert.ToUInt32(s3[2]);
+                            string[] leaveDate = str.Split('-');
+                            year = Convert.ToUInt32(leaveDate[0]);
+                            month = Convert.ToUInt32(leaveDate[1]);
+                            day = Convert.ToUInt32(leaveDate[2]);
                             val = pmSave.MachineParameter.lMaintFactoryLeave;
                             val &= 0x000007FF;
                             val |= (year & 0x00000FFF) << 20 | (month & 0x0000000F) << 16 | (day & 0x0000001F) << 11;

@@ -16,7 +16,7 @@ namespace WELSALOR
 		/// </summary>
 		private void FillSpTempCol(DataGridView Grid, ParameterModule p, int Cnt)
 		{
-			tabStruct[] sPTemp_Table = SpTemp_Table;
+			tabStruct[] tab = SpTemp_Table;
 			for (int i = 0; i < Grid.Rows.Count; i++)
 			{
 				// A mode whose bModeDefine is zero gets an empty cell in every row, including the
@@ -30,7 +30,7 @@ namespace WELSALOR
 				// Rows are matched by the flag string in the table, not by position. Renaming a
 				// flag here or in the table without changing the other sends that row to the
 				// default case, where it is shown blank.
-				switch (sPTemp_Table[i].strFlag)
+				switch (tab[i].strFlag)
 				{
 				case "EditTemplateName":
 					// The Edit* rows index str_Enable with the cast field value, so each of these

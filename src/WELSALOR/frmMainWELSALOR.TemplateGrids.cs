@@ -26,7 +26,7 @@ namespace WELSALOR
             // Row xIndex of the grid is matched to entry xIndex of SpTemp_Table, so the grid rows
             // must stay in the same order as that table and have no more rows than it has entries.
             tabStruct[] tabs = SpTemp_Table;
-            byte[] notestr;
+            byte[] textBytes;
 
             String valTemp;
             int[] sourceVal = new int[1];
@@ -689,7 +689,7 @@ namespace WELSALOR
                                 case "Template":
                                     // Fixed 8-byte field. At most 7 bytes are copied, so the last
                                     // byte always stays 0 as a terminator.
-                                    notestr = new byte[8];
+                                    textBytes = new byte[8];
                                     // The length check counts characters, but the copy counts
                                     // bytes from Encoding.Default. A character that takes more
                                     // than one byte is cut short, and bytes past the character
@@ -698,44 +698,44 @@ namespace WELSALOR
                                     {
                                         // An empty string copies 0 bytes and leaves the field all
                                         // zeros.
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, valTemp.Length);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, valTemp.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, 7);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, 7);
                                     }
                                     // The whole 8-byte field is overwritten, so text left over
                                     // from a longer old name is cleared.
-                                    Array.Copy(notestr, 0, pmSave.SpliceTemp[i].TemplateName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.SpliceTemp[i].TemplateName, 0, 8);
                                     break;
                                 case "Name":
                                     // Same 8-byte, 7-character rule as Template.
-                                    notestr = new byte[8];
+                                    textBytes = new byte[8];
                                     if (valTemp.Length < 8)
                                     {
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, valTemp.Length);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, valTemp.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, 7);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, 7);
                                     }
-                                    Array.Copy(notestr, 0, pmSave.SpliceTemp[i].ModeName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.SpliceTemp[i].ModeName, 0, 8);
                                     break;
                                 case "Note":
                                     // 16-byte field with at most 15 bytes of text, so the last
                                     // byte always stays 0.
-                                    notestr = new byte[16];
+                                    textBytes = new byte[16];
                                     if (valTemp.Length < 16)
                                     {
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, valTemp.Length);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, valTemp.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, notestr, 0, 15);
+                                        Array.Copy(System.Text.Encoding.Default.GetBytes(valTemp), 0, textBytes, 0, 15);
                                     }
                                     // The whole 16 bytes are overwritten, clearing any old note
                                     // text.
-                                    Array.Copy(notestr, 0, pmSave.SpliceTemp[i].ModeNote, 0, 16);
+                                    Array.Copy(textBytes, 0, pmSave.SpliceTemp[i].ModeNote, 0, 16);
                                     break;
                                 // Reserved bytes are read back as plain numbers from 0 to 255.
                                 case "Reserved[0]":

@@ -353,32 +353,32 @@ namespace WELSALOR
         {
             // NONE_BTN (23) has no image slot and is ignored.
             if (btn == (int)btnList.NONE_BTN) return;
-            string bmptemp;
+            string bmpName;
             // The states are 0 normal, 1 hover, 2 flash and 3 disabled. Any other value falls back
             // to the disabled image.
             switch (btnstate)
             {
                 case (int)btnState.STATE_SMALL:
-                    bmptemp = bitmapNameTab[btn].stateSmall;
+                    bmpName = bitmapNameTab[btn].stateSmall;
                     break;
                 case (int)btnState.STATE_BIG:
-                    bmptemp = bitmapNameTab[btn].stateBig;
+                    bmpName = bitmapNameTab[btn].stateBig;
                     break;
                 case (int)btnState.STATE_FLASH:
-                    bmptemp = bitmapNameTab[btn].stateFlash;
+                    bmpName = bitmapNameTab[btn].stateFlash;
                     break;
                 case (int)btnState.STATE_DISNABLE:
-                    bmptemp = bitmapNameTab[btn].stateDisnable;
+                    bmpName = bitmapNameTab[btn].stateDisnable;
                     break;
                 default:
-                    bmptemp = bitmapNameTab[btn].stateDisnable;
+                    bmpName = bitmapNameTab[btn].stateDisnable;
                     break;
             }
             try
             {
                 // The control's shape is rebuilt from the bitmap, so the image decides both the
                 // look and the clickable area.
-                BitmapRegion.CreateControlRegion(m_pImgBtn[btn], strTobmp(strPath + bmptemp));
+                BitmapRegion.CreateControlRegion(m_pImgBtn[btn], strTobmp(strPath + bmpName));
             }
             catch
             {
@@ -787,23 +787,23 @@ namespace WELSALOR
                 writer.WriteLine(str);
                 for (int j = 0; j < gridView.Rows.Count; j++)
                 {
-                    string str2 = "";
+                    string line = "";
                     for (int k = 0; k < gridView.Columns.Count; k++)
                     {
                         if (k > 0)
                         {
-                            str2 = str2 + "\t";
+                            line = line + "\t";
                         }
                         if (gridView.Rows[j].Cells[k].Value == null)
                         {
-                            str2 = str2 + "";
+                            line = line + "";
                         }
                         else
                         {
-                            str2 = str2 + gridView.Rows[j].Cells[k].Value.ToString();
+                            line = line + gridView.Rows[j].Cells[k].Value.ToString();
                         }
                     }
-                    writer.WriteLine(str2);
+                    writer.WriteLine(line);
                 }
             }
             catch
