@@ -932,7 +932,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 3;
+            m_CurGrid = (int)MenuIndex.MENU_USERINFO;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -949,7 +949,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 4;
+            m_CurGrid = (int)MenuIndex.MENU_ENCRYPT;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -966,7 +966,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 5;
+            m_CurGrid = (int)MenuIndex.MENU_FACTSYSTEM;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -983,7 +983,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 6;
+            m_CurGrid = (int)MenuIndex.MENU_FACTMOTOR;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1000,7 +1000,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 7;
+            m_CurGrid = (int)MenuIndex.MENU_FACTMOTORDIS;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1017,7 +1017,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 8;
+            m_CurGrid = (int)MenuIndex.MENU_FACTCAMERA;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1034,7 +1034,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 9;
+            m_CurGrid = (int)MenuIndex.MENU_SPOPTION;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1051,7 +1051,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 10;
+            m_CurGrid = (int)MenuIndex.MENU_MACHINE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 

@@ -28,7 +28,7 @@ namespace WELSALOR
             if (bChanging) return;
             // The handler leaves cells alone unless this grid is the current one; m_CurGrid 3 is
             // the user grid.
-            if (m_CurGrid != 3) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_USERINFO) return;
             // An empty or null cell is accepted without a message.
             if ((dgvUserInfo.CurrentCell.Value == null) || (dgvUserInfo.CurrentCell.Value.ToString() == "")) return;
             // Rows with change == 1 are read-only, and their key handler blocks typing, so they
@@ -79,7 +79,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             Int32 iInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 4) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_ENCRYPT) return;
             if ((dgvEncrypt.CurrentCell.Value == null) || (dgvEncrypt.CurrentCell.Value.ToString() == "")) return;
             if (Encrypt_Table[g_CurRow].change == 1) return;
             if (false == Int32.TryParse(e.FormattedValue.ToString(), out iInputValue))
@@ -119,7 +119,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             double dInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 5) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_FACTSYSTEM) return;
             if ((dgvFactSystem.CurrentCell.Value == null) || (dgvFactSystem.CurrentCell.Value.ToString() == "")) return;
             // Factory system values are parsed as double because some rows accept a decimal point
             // and a minus sign.
@@ -178,7 +178,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             double dInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 6) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_FACTMOTOR) return;
             if ((dgvFactMotor.CurrentCell.Value == null) || (dgvFactMotor.CurrentCell.Value.ToString() == "")) return;
             if (false == double.TryParse(e.FormattedValue.ToString(), out dInputValue))
             {
@@ -222,7 +222,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             Int32 iInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 7) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_FACTMOTORDIS) return;
             if ((dgvFactMotorDis.CurrentCell.Value == null) || (dgvFactMotorDis.CurrentCell.Value.ToString() == "")) return;
             if (false == Int32.TryParse(e.FormattedValue.ToString(), out iInputValue))
             {
@@ -262,7 +262,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             Int32 iInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 8) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_FACTCAMERA) return;
             if ((dgvFactCamera.CurrentCell.Value == null) || (dgvFactCamera.CurrentCell.Value.ToString() == "")) return;
             if (Factory_Camera_Table[g_CurRow].change == 1) return;
             if (false == Int32.TryParse(e.FormattedValue.ToString(), out iInputValue))
@@ -302,7 +302,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             Int32 iInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 9) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_SPOPTION) return;
             if ((dgvSpOption.CurrentCell.Value == null) || (dgvSpOption.CurrentCell.Value.ToString() == "")) return;
             // Option types 8 and 10 are edited through the drop-down, not typed, so they skip
             // parsing.
@@ -345,7 +345,7 @@ namespace WELSALOR
             string strValue;
             UInt32 UininputValue;
             if (bChanging) return;
-            if (m_CurGrid != 10) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_MACHINE) return;
             if ((dgvMachine.CurrentCell.Value == null) || (dgvMachine.CurrentCell.Value.ToString() == "")) return;
             // Drop-down and flag row types (8, 9, 11, 13) are not range-checked here; their values
             // come from fixed lists rather than typed numbers.
@@ -482,7 +482,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             double dInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 11) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_SPTEMP) return;
             if ((dgvSpTemp.CurrentCell.Value == null) || (dgvSpTemp.CurrentCell.Value.ToString() == "")) return;
             // Types 8 and 9 are drop-down rows in the splice template grid and are not checked.
             if ((SpTemp_Table[g_CurRow].type == 9) || (SpTemp_Table[g_CurRow].type == 8)) return;
@@ -554,7 +554,7 @@ namespace WELSALOR
             bCellValidatedError = false;
             Int32 iInputValue;
             if (bChanging) return;
-            if (m_CurGrid != 12) return;
+            if (m_CurGrid != (int)MenuIndex.MENU_HTTEMP) return;
             if ((dgvHtTemp.CurrentCell.Value == null) || (dgvHtTemp.CurrentCell.Value.ToString() == "")) return;
             if ((HtTemp_Table[g_CurRow].type == 9) || (HtTemp_Table[g_CurRow].type == 8)) return;
             if (HtTemp_Table[g_CurRow].type == 7)
@@ -611,22 +611,22 @@ namespace WELSALOR
         {
             switch (m_CurGrid)
             {
-                case 0: //SpliceMode
+                case (int)MenuIndex.MENU_SPMODE: //SpliceMode
                     cmb_SpMode_Init();
                     break;
-                case 1: //HeaterMode
+                case (int)MenuIndex.MENU_HTMODE: //HeaterMode
                     cmb_HtMode_Init();
                     break;
-                case 9: //option
+                case (int)MenuIndex.MENU_SPOPTION: //option
                     cmb_Option_Init();
                     break;
-                case 10: //machine
+                case (int)MenuIndex.MENU_MACHINE: //machine
                     cmb_Machine_Init();
                     break;
-                case 11: //splice temp
+                case (int)MenuIndex.MENU_SPTEMP: //splice temp
                     cmb_SpTemp_Init();
                     break;
-                case 12: //heater temp
+                case (int)MenuIndex.MENU_HTTEMP: //heater temp
                     cmb_HtTemp_Init();
                     break;
 

@@ -1455,10 +1455,10 @@ namespace WELSALOR
                 case (int)curGridView.HeaterModeGrid:
                     AddHeaterModeGrid(htGrid, p);
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     AddSpliceTempGrid(spTempGrid, p);
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     AddHeaterTempGrid(htTempGrid, p);
                     break;
                 default:
@@ -1551,10 +1551,10 @@ namespace WELSALOR
                 case (int)curGridView.HeaterModeGrid:
                     DelHeaterModeGrid(htGrid, p);
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     DelSpliceTempGrid(spTempGrid, p);
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     DelHeaterTempGrid(htTempGrid, p);
                     break;
                 default:

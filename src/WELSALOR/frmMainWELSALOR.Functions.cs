@@ -751,12 +751,12 @@ namespace WELSALOR
                 while (thisLine != null)
                 {
                     // User types 3 and 0 stop at the end of the basic heater menu.
-                    if (iUserType == 3 || iUserType == 0)
+                    if (iUserType == (int)UserType.U_Technician || iUserType == (int)UserType.U_Operator)
                     {
                         if (thisLine == "[HtMode_Menu_End]")
                             break;
                     }
-                    else if (iUserType == 1 || iUserType == 2)
+                    else if (iUserType == (int)UserType.U_Lorlevan || iUserType == (int)UserType.U_Super)
                     {
                         // User types 1 and 2 skip the basic end marker and keep reading, so the
                         // extended entries up to "[HtMode_Ex_Menu_End]" are added as more rows.

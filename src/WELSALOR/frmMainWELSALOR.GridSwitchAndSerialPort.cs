@@ -78,7 +78,7 @@ namespace WELSALOR
 
             // Grids 0, 1, 11 and 12 allow new and deleted rows, and only once a full parameter set
             // has been received.
-            if (curGrid == 0 || curGrid == 1 || curGrid == 11 || curGrid == 12)
+            if (curGrid == (int)MenuIndex.MENU_SPMODE || curGrid == (int)MenuIndex.MENU_HTMODE || curGrid == (int)MenuIndex.MENU_SPTEMP || curGrid == (int)MenuIndex.MENU_HTTEMP)
             {
                 //熔接和加热模式可以插入新行和删除行
                 if (m_Received)
@@ -329,7 +329,7 @@ namespace WELSALOR
 
                 // This only turns buttons on. On other menus they keep the state ChangeGrid last
                 // gave them.
-                if (m_CurGrid == 0 || m_CurGrid == 1 || m_CurGrid == 11 || m_CurGrid == 12)
+                if (m_CurGrid == (int)MenuIndex.MENU_SPMODE || m_CurGrid == (int)MenuIndex.MENU_HTMODE || m_CurGrid == (int)MenuIndex.MENU_SPTEMP || m_CurGrid == (int)MenuIndex.MENU_HTTEMP)
                 {
                     picBoxNew.Enabled = true;
                     picBoxDel.Enabled = true;
@@ -529,7 +529,7 @@ namespace WELSALOR
                     picBoxSaveRecord.Enabled = true;
                     picBoxSetDate.Enabled = true;
 
-                    if (m_CurGrid == 0 || m_CurGrid == 1 || m_CurGrid == 11 || m_CurGrid == 12)
+                    if (m_CurGrid == (int)MenuIndex.MENU_SPMODE || m_CurGrid == (int)MenuIndex.MENU_HTMODE || m_CurGrid == (int)MenuIndex.MENU_SPTEMP || m_CurGrid == (int)MenuIndex.MENU_HTTEMP)
                     {
                         //熔接和加热模式可以插入新行和删除行
                         picBoxNew.Enabled = true;
@@ -737,40 +737,40 @@ namespace WELSALOR
         {
             switch (m_CurGrid)
             {
-                case 0:
+                case (int)MenuIndex.MENU_SPMODE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = spModeTipText[row];
                     break;
-                case 1:
+                case (int)MenuIndex.MENU_HTMODE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = htModeTipText[row];
                     break;
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = UserInfoTipText[row];
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = EncryptTipText[row];
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactSystemTipText[row];
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactMotorTipText[row];
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactMotorDisTipText[row];
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactCameraTipText[row];
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = OptionTipText[row];
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = MachineTipText[row];
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = SpTempTipText[row];
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = HtTempTipText[row];
                     break;
             }

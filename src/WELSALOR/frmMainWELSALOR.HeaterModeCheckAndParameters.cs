@@ -504,28 +504,28 @@ namespace WELSALOR
             // other value of m_CurGrid returns -1 without touching a grid.
             switch (m_CurGrid)
             {
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     ret = LoadUserInfoGrid(prGrid[0], p, langFile, bLoadData);
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     ret = LoadEncryptGrid(prGrid[1], p, langFile, bLoadData);
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     ret = LoadFact_SystemGrid(prGrid[2], p, langFile, bLoadData);
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     ret = LoadFact_MotorGrid(prGrid[3], p, langFile, bLoadData);
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     ret = LoadFact_MotorDisGrid(prGrid[4], p, langFile, bLoadData);
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     ret = LoadFact_CameraGrid(prGrid[5], p, langFile, bLoadData);
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     ret = LoadOptionGrid(prGrid[6], p, langFile, bLoadData);
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     ret = LoadMachineGrid(prGrid[7], p, langFile, bLoadData);
                     break;
                 default:
@@ -554,49 +554,49 @@ namespace WELSALOR
             // which counts as success.
             switch (iGrid)
             {	/* Select Grid */
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     if (CheckUserInfoGrid(prGrid[0], p) != 0)
                     {
                         return 4;
                     }
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     if (CheckEncryptGrid(prGrid[1], p) != 0)
                     {
                         return 5;
                     }
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     if (CheckFact_SystemGrid(prGrid[2], p) != 0)
                     {
                         return 6;
                     }
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     if (CheckFact_MotorGrid(prGrid[3], p) != 0)
                     {
                         return 7;
                     }
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     if (CheckFact_MotorDisGrid(prGrid[4], p) != 0)
                     {
                         return 8;
                     }
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     if (CheckFact_CameraGrid(prGrid[5], p) != 0)
                     {
                         return 9;
                     }
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     if (CheckOptionGrid(prGrid[6], p) != 0)
                     {
                         return 10;
                     }
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     if (CheckMachineGrid(prGrid[7], p) != 0)
                     {
                         return 11;

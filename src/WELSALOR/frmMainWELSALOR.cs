@@ -91,7 +91,7 @@ namespace WELSALOR
             // InitVariable has just set iUserType to 0, so the rights checks from here down act on
             // whatever value iUserType holds after that call. The checks overlap: type 0 also gets
             // every hide from the type 3 branch.
-            if (iUserType == 2)
+            if (iUserType == (int)UserType.U_Super)
             {
                 labMainBoard.Visible = true;
                 tbMainBoard.Visible = true;
@@ -104,7 +104,7 @@ namespace WELSALOR
 
             // Types 3 and 0 lose the temp, init, flash and parameter buttons, so only records stay
             // reachable.
-            if (iUserType == 3 || iUserType == 0) //UserType == 3||0 仅允许读取记录
+            if (iUserType == (int)UserType.U_Technician || iUserType == (int)UserType.U_Operator) //UserType == 3||0 仅允许读取记录
             {
                 picBoxSpliceTemp.Visible = false;
                 picBoxHeaterTemp.Visible = false;
@@ -114,18 +114,18 @@ namespace WELSALOR
             }
             // Type 1 keeps the parameter button on screen but disabled, and face 3 draws it in its
             // disabled look.
-            if (iUserType == 1) //UserType == 1 使用模式
+            if (iUserType == (int)UserType.U_Lorlevan) //UserType == 1 使用模式
             {
                 picBoxParam.Enabled = false;
                 ChangeBtnFace((int)btnList.PARAM_BTN, (int)btnState.STATE_DISNABLE);
             }
-            if (iUserType != 2)  //语言选择只有技术员开放使用
+            if (iUserType != (int)UserType.U_Super)  //语言选择只有技术员开放使用
             {
                 picBoxSetLang.Visible = false;
             }
             // Type 0 also loses unlock, save, password and date. This adds to the hides from the
             // type 3 branch.
-            if (iUserType == 0) //UserType == 0 仅允许浏览参数 
+            if (iUserType == (int)UserType.U_Operator) //UserType == 0 仅允许浏览参数 
             {
                 pictureUnlock.Visible = false;
                 picBoxFlashPar.Visible = false;
@@ -165,7 +165,7 @@ namespace WELSALOR
             m_LinuxComStart = true;
             m_curLangFile = BeltarixUtils.strPathTemplate + "F12English.txt";
             LangConfig = 0;
-            m_CurGrid = 0;
+            m_CurGrid = (int)MenuIndex.MENU_SPMODE;
             iUserType = 0;
             usbwatcher = new USB();
             sLangurageFlag0 = "0";
@@ -424,20 +424,20 @@ namespace WELSALOR
             // cleared and iOldColForPaste keeps its previous value.
             switch (m_CurGrid)
             {
-                case 0:
-                    iGrid = 0;
+                case (int)MenuIndex.MENU_SPMODE:
+                    iGrid = (int)MenuIndex.MENU_SPMODE;
                     CopyModeGrid(dgvSpMode, pmSave);
                     break;
-                case 1:
-                    iGrid = 1;
+                case (int)MenuIndex.MENU_HTMODE:
+                    iGrid = (int)MenuIndex.MENU_HTMODE;
                     CopyModeGrid(dgvHtMode, pmSave);
                     break;
-                case 11:
-                    iGrid = 11;
+                case (int)MenuIndex.MENU_SPTEMP:
+                    iGrid = (int)MenuIndex.MENU_SPTEMP;
                     CopyModeGrid(dgvSpTemp, pmSave);
                     break;
-                case 12:
-                    iGrid = 12;
+                case (int)MenuIndex.MENU_HTTEMP:
+                    iGrid = (int)MenuIndex.MENU_HTTEMP;
                     CopyModeGrid(dgvHtTemp, pmSave);
                     break;
             }
@@ -449,16 +449,16 @@ namespace WELSALOR
         {
             switch (m_CurGrid)
             {
-                case 0:
+                case (int)MenuIndex.MENU_SPMODE:
                     PasteModeGrid(dgvSpMode, pmSave);
                     break;
-                case 1:
+                case (int)MenuIndex.MENU_HTMODE:
                     PasteModeGrid(dgvHtMode, pmSave);
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     PasteModeGrid(dgvSpTemp, pmSave);
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     PasteModeGrid(dgvHtTemp, pmSave);
                     break;
             }
@@ -489,7 +489,7 @@ namespace WELSALOR
             int i = Grid.CurrentCell.ColumnIndex;
             switch (m_CurGrid)
             {
-                case 0: //splice mode
+                case (int)MenuIndex.MENU_SPMODE: //splice mode
                     {
                         p.SpliceMode[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceMode[iOldColForPaste]), typeof(SPLICE));
                         // The pasted entry takes the target column's index as its own.
@@ -503,7 +503,7 @@ namespace WELSALOR
                         FillSpModeCol(Grid, p, i);
                         break;
                     }
-                case 1: //heater mode
+                case (int)MenuIndex.MENU_HTMODE: //heater mode
                     {
                         p.HeaterMode[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterMode[iOldColForPaste]), typeof(HEATER));
                         p.HeaterMode[i].bModeIndex = Convert.ToByte(i);
@@ -511,13 +511,13 @@ namespace WELSALOR
                         FillHtModeCol(Grid, p, i);
                         break;
                     }
-                case 11: //splice temp
+                case (int)MenuIndex.MENU_SPTEMP: //splice temp
                     {
                         p.SpliceTemp[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceTemp[iOldColForPaste]), typeof(SPLICE));
                         FillSpTempCol(Grid, p, i);
                         break;
                     }
-                case 12: //heater temp
+                case (int)MenuIndex.MENU_HTTEMP: //heater temp
                     {
                         p.HeaterTemp[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterTemp[iOldColForPaste]), typeof(HEATER));
                         FillHtTempCol(Grid, p, i);
@@ -539,7 +539,7 @@ namespace WELSALOR
             // m_OldGrid is kept so ChangeGrid can handle the grid being left. Every grid button
             // follows this same order.
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 0;
+            m_CurGrid = (int)MenuIndex.MENU_SPMODE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -562,7 +562,7 @@ namespace WELSALOR
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 1;
+            m_CurGrid = (int)MenuIndex.MENU_HTMODE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -584,7 +584,7 @@ namespace WELSALOR
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 2;
+            m_CurGrid = (int)MenuIndex.MENU_RECORD;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -607,7 +607,7 @@ namespace WELSALOR
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 3;
+            m_CurGrid = (int)MenuIndex.MENU_USERINFO;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -628,7 +628,7 @@ namespace WELSALOR
             m_OldGrid = m_CurGrid;
             // The splice temp button maps to grid 11, not 4, because the button index and the grid
             // index are separate tables.
-            m_CurGrid = 11;
+            m_CurGrid = (int)MenuIndex.MENU_SPTEMP;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -651,7 +651,7 @@ namespace WELSALOR
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 12;
+            m_CurGrid = (int)MenuIndex.MENU_HTTEMP;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
