@@ -42,11 +42,11 @@ namespace WELSALOR
             OpenParFile(BeltarixUtils.strPathTemplate + "F12Temp", m_curLangFile, true);
 
             //画表格
-            m_pGrid[curGrid].Left = m_pGrid[0].Left;
-            m_pGrid[curGrid].Top = m_pGrid[0].Top;
-            m_pGrid[curGrid].Width = m_pGrid[0].Width;
-            m_pGrid[curGrid].Height = m_pGrid[0].Height;
-            m_pGrid[curGrid].Location = m_pGrid[0].Location;
+            m_pGrid[curGrid].Left = m_pGrid[(int)MenuIndex.MENU_SPMODE].Left;
+            m_pGrid[curGrid].Top = m_pGrid[(int)MenuIndex.MENU_SPMODE].Top;
+            m_pGrid[curGrid].Width = m_pGrid[(int)MenuIndex.MENU_SPMODE].Width;
+            m_pGrid[curGrid].Height = m_pGrid[(int)MenuIndex.MENU_SPMODE].Height;
+            m_pGrid[curGrid].Location = m_pGrid[(int)MenuIndex.MENU_SPMODE].Location;
 
 
             // An empty grid has no cell 0,0, so the current cell is only set when at least one row

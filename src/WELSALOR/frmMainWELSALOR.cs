@@ -18,32 +18,32 @@ namespace WELSALOR
     {
         private void frmMainWELTADOR_Load(object sender, EventArgs e)
         {
-            parTabGrids[0] = dgvUserInfo;
-            parTabGrids[1] = dgvEncrypt;
-            parTabGrids[2] = dgvFactSystem;
-            parTabGrids[3] = dgvFactMotor;
-            parTabGrids[4] = dgvFactMotorDis;
-            parTabGrids[5] = dgvFactCamera;
-            parTabGrids[6] = dgvSpOption;
-            parTabGrids[7] = dgvMachine;
+            parTabGrids[(int)tableList.USERINFO_TABLE] = dgvUserInfo;
+            parTabGrids[(int)tableList.ENCRYPT_TABLE] = dgvEncrypt;
+            parTabGrids[(int)tableList.FACT_SYSTEM_TABLE] = dgvFactSystem;
+            parTabGrids[(int)tableList.FACT_MOTOR_TABLE] = dgvFactMotor;
+            parTabGrids[(int)tableList.FACT_MOTORDIS_TABLE] = dgvFactMotorDis;
+            parTabGrids[(int)tableList.FACT_CAMERA_TABLE] = dgvFactCamera;
+            parTabGrids[(int)tableList.OPTION_TABLE] = dgvSpOption;
+            parTabGrids[(int)tableList.MACHINE_TABLE] = dgvMachine;
 
             //---------各子网格与PictureBox初始化，可能存在争议。---------
-            m_pGrid[0] = dgvSpMode;
+            m_pGrid[(int)MenuIndex.MENU_SPMODE] = dgvSpMode;
             // m_pGrid index is the value m_CurGrid takes and that ChangeGrid and WhichdgvVisable
             // work from. The mode and temp grids sit at 0, 1, 11 and 12, and the copy, paste and
             // click handlers depend on those numbers.
-            m_pGrid[1] = dgvHtMode;
-            m_pGrid[2] = dgvRecord;
-            m_pGrid[3] = dgvUserInfo;
-            m_pGrid[4] = dgvEncrypt;
-            m_pGrid[5] = dgvFactSystem;
-            m_pGrid[6] = dgvFactMotor;
-            m_pGrid[7] = dgvFactMotorDis;
-            m_pGrid[8] = dgvFactCamera;
-            m_pGrid[9] = dgvSpOption;
-            m_pGrid[10] = dgvMachine;
-            m_pGrid[11] = dgvSpTemp;
-            m_pGrid[12] = dgvHtTemp;
+            m_pGrid[(int)MenuIndex.MENU_HTMODE] = dgvHtMode;
+            m_pGrid[(int)MenuIndex.MENU_RECORD] = dgvRecord;
+            m_pGrid[(int)MenuIndex.MENU_USERINFO] = dgvUserInfo;
+            m_pGrid[(int)MenuIndex.MENU_ENCRYPT] = dgvEncrypt;
+            m_pGrid[(int)MenuIndex.MENU_FACTSYSTEM] = dgvFactSystem;
+            m_pGrid[(int)MenuIndex.MENU_FACTMOTOR] = dgvFactMotor;
+            m_pGrid[(int)MenuIndex.MENU_FACTMOTORDIS] = dgvFactMotorDis;
+            m_pGrid[(int)MenuIndex.MENU_FACTCAMERA] = dgvFactCamera;
+            m_pGrid[(int)MenuIndex.MENU_SPOPTION] = dgvSpOption;
+            m_pGrid[(int)MenuIndex.MENU_MACHINE] = dgvMachine;
+            m_pGrid[(int)MenuIndex.MENU_SPTEMP] = dgvSpTemp;
+            m_pGrid[(int)MenuIndex.MENU_HTTEMP] = dgvHtTemp;
 
             // m_pImgBtn index is the btn number passed to ChangeBtnFace and must match the same
             // entry in bitmapNameTab. For example, 19 is Minimize and 20 is Close in their hover
