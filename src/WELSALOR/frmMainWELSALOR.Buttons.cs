@@ -41,10 +41,10 @@ namespace WELSALOR
             bGetLangFlag = true;
             // A command is five bytes: a command code, two zero bytes, 170, and a last byte that
             // differs for each command. The same shape is used for codes 8, 1, 2 and 3 below.
-            byte[] cmd1 = new byte[5] { 7, 0, 0, 170, 173 };
+            byte[] langFlagCmd = new byte[5] { 7, 0, 0, 170, 173 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd1, 0, 5);       //向机器发送获取语言标识的命令
+                serialPort.Write(langFlagCmd, 0, 5);       //向机器发送获取语言标识的命令
             }
             else   //串口被关闭
             {
@@ -78,10 +78,10 @@ namespace WELSALOR
 
             lengthBytes.Clear();
             bGetLength = true;
-            byte[] cmd2 = new byte[5] { 8, 0, 0, 170, 162 };
+            byte[] lengthCmd = new byte[5] { 8, 0, 0, 170, 162 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd2, 0, 5);       //向机器发送获取各个参数表长度的命令
+                serialPort.Write(lengthCmd, 0, 5);       //向机器发送获取各个参数表长度的命令
             }
             else   //串口被关闭
             {
@@ -116,8 +116,8 @@ namespace WELSALOR
 
             MemPos = 0;
 
-            byte[] cmd3 = new byte[5] { 1, 0, 0, 170, 171 };
-            serialPort.Write(cmd3, 0, 5);       //向机器发送接收表格基本信息的命令
+            byte[] receiveCmd = new byte[5] { 1, 0, 0, 170, 171 };
+            serialPort.Write(receiveCmd, 0, 5);       //向机器发送接收表格基本信息的命令
             System.Threading.Thread.Sleep(100);
             System.Windows.Forms.Application.DoEvents();
             packPos = 0;
@@ -134,7 +134,7 @@ namespace WELSALOR
             System.Windows.Forms.Application.DoEvents();
             packPos = 0;
 
-            byte[] recBytes1 = new byte[27776];
+            byte[] paramBytes = new byte[27776];
             while (MemPos < 27776)  //1.primary parameter
             {
                 i = 0;
@@ -168,7 +168,7 @@ namespace WELSALOR
                     // packPos is reset before the next request so the next pack fills dataPack
                     // from index 0.
                     packPos = 0;
-                    Array.Copy(dataPack, 0, recBytes1, MemPos, 128);
+                    Array.Copy(dataPack, 0, paramBytes, MemPos, 128);
 
                     MemPos += 128;
 
@@ -193,7 +193,7 @@ namespace WELSALOR
             serialPort.Write(startCmd, 0, 1);
             System.Threading.Thread.Sleep(10);
             System.Windows.Forms.Application.DoEvents();
-            byte[] recBytes2 = new byte[30080];  //recording files
+            byte[] headerBytes = new byte[30080];  //recording files
             while (MemPos < 30080)
             {
                 i = 0;
@@ -221,7 +221,7 @@ namespace WELSALOR
                 if (checksum == dataPack[128])
                 {
                     packPos = 0;
-                    Array.Copy(dataPack, 0, recBytes2, MemPos, 128);
+                    Array.Copy(dataPack, 0, headerBytes, MemPos, 128);
 
                     MemPos += 128;
 
@@ -243,7 +243,7 @@ namespace WELSALOR
             }
 
             //对获取的参数表处理
-            RecordFiles = (RecordFile)BeltarixUtils.BytesToStruct(recBytes2, typeof(RecordFile));
+            RecordFiles = (RecordFile)BeltarixUtils.BytesToStruct(headerBytes, typeof(RecordFile));
             // Each stored record travels as one 128-byte pack, so wTotalCount records need
             // wTotalCount * 128 bytes; 10 records take 1280 bytes. A zero count skips the loop and
             // leaves RecordMessages empty.
@@ -253,7 +253,7 @@ namespace WELSALOR
             MemPos = 0;
             System.Threading.Thread.Sleep(10);
             System.Windows.Forms.Application.DoEvents();
-            byte[] recBytes3 = new byte[byteFiles];
+            byte[] recordBytes = new byte[byteFiles];
             RecordMessages = new StorageRecord[byteLength];
             while (MemPos < byteFiles)  //2.recording files
             {
@@ -284,16 +284,16 @@ namespace WELSALOR
                 if (checksum == dataPack[128])
                 {
                     packPos = 0;
-                    // Only the first 128 bytes of recBytes3 are ever written here, so every pack
+                    // Only the first 128 bytes of recordBytes are ever written here, so every pack
                     // is decoded on its own from the start of that buffer and not at MemPos.
-                    Array.Copy(dataPack, recBytes3, 128);
+                    Array.Copy(dataPack, recordBytes, 128);
 
                     MemPos += 128;
 
                     DrawProgressBar(MemPos + 27776 + 30080, 1);
 
 
-                    RecordMessages[pos] = (StorageRecord)BeltarixUtils.BytesToStruct(recBytes3, typeof(StorageRecord));
+                    RecordMessages[pos] = (StorageRecord)BeltarixUtils.BytesToStruct(recordBytes, typeof(StorageRecord));
                     serialPort.Write(startCmd, 0, 1);
                 }
                 else
@@ -310,7 +310,7 @@ namespace WELSALOR
             // The machine holds one user entry and one encryption entry, which are copied into all
             // 16 and both slots of the editable module, so every grid row starts from the same
             // received values.
-            RecParameterModule pm = (RecParameterModule)BeltarixUtils.BytesToStruct(recBytes1, typeof(RecParameterModule));
+            RecParameterModule pm = (RecParameterModule)BeltarixUtils.BytesToStruct(paramBytes, typeof(RecParameterModule));
             ParameterModule temppm = new ParameterModule();
             temppm.UserInfoParameter = new USERINFO[16];
             temppm.UserEncryptParameter = new ENCRYPT[2];
@@ -383,7 +383,7 @@ namespace WELSALOR
                 return;
             }
             int i, j;
-            byte[] sendBytes1 = new byte[129];
+            byte[] sendPack = new byte[129];
             progressBar.Maximum = 27776;
             ChangeBtnEnable(false);
 
@@ -396,10 +396,10 @@ namespace WELSALOR
                 return;
             }
             bGetLangFlag = true;
-            byte[] cmd1 = new byte[5] { 7, 0, 0, 170, 173 };
+            byte[] langFlagCmd = new byte[5] { 7, 0, 0, 170, 173 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd1, 0, 5);       //向机器发送获取语言标识的命令
+                serialPort.Write(langFlagCmd, 0, 5);       //向机器发送获取语言标识的命令
             }
             else   //串口被关闭
             {
@@ -443,11 +443,11 @@ namespace WELSALOR
 
             //发送命令
             MemPos = 0;
-            byte[] cmd2 = new byte[5] { 2, 0, 0, 170, 168 };
+            byte[] saveCmd = new byte[5] { 2, 0, 0, 170, 168 };
             if (serialPort.IsOpen)
             {
 
-                serialPort.Write(cmd2, 0, 5);       //向机器发送保存参数表的命令
+                serialPort.Write(saveCmd, 0, 5);       //向机器发送保存参数表的命令
             }
             else   //串口被关闭
             {
@@ -486,13 +486,13 @@ namespace WELSALOR
             while (MemPos < 27776)  //1.primary parameter
             {
                 bSendOK = false;
-                Array.Copy(StructBytes, MemPos, sendBytes1, 0, 128);
-                sendBytes1[128] = sendBytes1[0];
+                Array.Copy(StructBytes, MemPos, sendPack, 0, 128);
+                sendPack[128] = sendPack[0];
                 for (i = 1; i < 128; i++)
                 {
-                    sendBytes1[128] = (byte)(sendBytes1[128] ^ sendBytes1[i]);
+                    sendPack[128] = (byte)(sendPack[128] ^ sendPack[i]);
                 }
-                serialPort.Write(sendBytes1, 0, 129);
+                serialPort.Write(sendPack, 0, 129);
                 i = 0;
                 while (!bSendOK)
                 {

@@ -822,19 +822,19 @@ namespace WELSALOR
         private void ExportDataToExcel(DataGridView gridView, string fileName)
         {
             HSSFWorkbook book = new HSSFWorkbook();
-            DocumentSummaryInformation information = PropertySetFactory.CreateDocumentSummaryInformation();
-            information.Company = "syvono";
-            book.DocumentSummaryInformation = information;
-            SummaryInformation information2 = PropertySetFactory.CreateSummaryInformation();
-            information2.Author = "syvono";
-            information2.Comments = "splice record";
-            information2.CreateDateTime = new DateTime?(DateTime.Now);
-            information2.Keywords = "record";
-            information2.OSVersion = 0;
-            information2.RevNumber = "V1.0";
-            information2.Subject = "splice record";
-            information2.Title = "splice record";
-            book.SummaryInformation = information2;
+            DocumentSummaryInformation docSummary = PropertySetFactory.CreateDocumentSummaryInformation();
+            docSummary.Company = "syvono";
+            book.DocumentSummaryInformation = docSummary;
+            SummaryInformation summary = PropertySetFactory.CreateSummaryInformation();
+            summary.Author = "syvono";
+            summary.Comments = "splice record";
+            summary.CreateDateTime = DateTime.Now;
+            summary.Keywords = "record";
+            summary.OSVersion = 0;
+            summary.RevNumber = "V1.0";
+            summary.Subject = "splice record";
+            summary.Title = "splice record";
+            book.SummaryInformation = summary;
             HSSFSheet sheet = book.CreateSheet("splice record") as HSSFSheet;
             HSSFRow row = null;
             HSSFCellStyle cellStyle = this.GetCellStyle(book);
@@ -857,9 +857,9 @@ namespace WELSALOR
                     // A null cell is left out of the sheet; the cells after it still go in.
                     if (gridView.Rows[i].Cells[k].Value == null)
                         continue;
-                    HSSFCell cell2 = row.CreateCell(k) as HSSFCell;
-                    cell2.SetCellValue(Convert.ToString(gridView.Rows[i].Cells[k].Value));
-                    cell2.CellStyle = cellStyle;
+                    HSSFCell cell = row.CreateCell(k) as HSSFCell;
+                    cell.SetCellValue(Convert.ToString(gridView.Rows[i].Cells[k].Value));
+                    cell.CellStyle = cellStyle;
                 }
             }
             FileStream stream = null;
