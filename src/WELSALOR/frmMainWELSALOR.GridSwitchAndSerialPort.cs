@@ -31,7 +31,7 @@ namespace WELSALOR
             bChanging = true;
 
             //先临时保存表格
-            if (SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp") != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp") != (int)MsgIndex.MSG_OK)
             {
                 m_CurGrid = oldGrid;
                 bChanging = false;
@@ -155,7 +155,7 @@ namespace WELSALOR
             // With bLoadData false no file is read and ReadParFile returns MSG_OK, so only the
             // language text of the grid is refreshed.
             int ret = ReadParFile(p, fileName, bLoadData);
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
@@ -184,12 +184,12 @@ namespace WELSALOR
                     break;
             }
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存表格到参数文件
@@ -217,37 +217,37 @@ namespace WELSALOR
                 {
                     case (int)MenuIndex.MENU_SPMODE:
                         ret = CheckSpliceModeGrid(spGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_SPMODE);
+                            return (int)ErrorCodeParGrid.PARATYPE_SPMODE;
                         }
                         break;
                     case (int)MenuIndex.MENU_HTMODE:
                         ret = CheckHeaterModeGrid(htGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_HTMODE);
+                            return (int)ErrorCodeParGrid.PARATYPE_HTMODE;
                         }
                         break;
                     case (int)MenuIndex.MENU_SPTEMP:
                         ret = CheckSpTempGrid(spTempGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_SPTEMP);
+                            return (int)ErrorCodeParGrid.PARATYPE_SPTEMP;
                         }
                         break;
                     case (int)MenuIndex.MENU_HTTEMP:
                         ret = CheckHtTempGrid(htTempGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_HTTEMP);
+                            return (int)ErrorCodeParGrid.PARATYPE_HTTEMP;
                         }
                         break;
                     default:
                         // Parameter pages return the code from CheckParametersGrid itself, unlike
                         // the fixed per-type codes above, so callers can tell which page failed.
                         ret = CheckParametersGrid(prGrid, p, index);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
                             return ret;
                         }
@@ -259,12 +259,12 @@ namespace WELSALOR
             // checked values that go to disk here.
             ret = SaveParFile(pmSave, fileName);
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存表格到参数文件
@@ -272,12 +272,12 @@ namespace WELSALOR
         {
             int ret = SaveGrid(dgvSpMode, dgvHtMode, parTabGrids, dgvRecord, dgvSpTemp, dgvHtTemp, pmSave, fileName);
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存参数到文件
@@ -288,12 +288,12 @@ namespace WELSALOR
             try
             {
                 File.WriteAllBytes(fileName, BeltarixUtils.StructToBytes(pm));
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             catch
             {
                 ShowMsg("Save file error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
         }
 
@@ -310,7 +310,7 @@ namespace WELSALOR
             int ret = LoadGrid(dgvSpMode, dgvHtMode, parTabGrids, dgvRecord, dgvSpTemp, dgvHtTemp,
                                Gpm, fileName, langFile, bLoadData);
 
-            if (ret == Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret == (int)MsgIndex.MSG_OK)
             {
                 // m_Received set to true here is what lets the row, save, send and factory restore
                 // buttons turn on elsewhere.
@@ -350,7 +350,7 @@ namespace WELSALOR
                     ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
                 }
 
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             else
             {
@@ -370,7 +370,7 @@ namespace WELSALOR
             if (!bLoadData)
             {
                 //仅读文件语言，不加载数据
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
 
             try
@@ -384,12 +384,12 @@ namespace WELSALOR
                 //更改保存文件地址
                 pmSave = Gpm;
 
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             catch
             {
                 ShowMsg("Open file error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
         }
 
@@ -482,7 +482,7 @@ namespace WELSALOR
         //显示消息
         private void ShowMsg(string msg)
         {
-            frmShowMessage showmsg = new frmShowMessage(msg, Convert.ToInt32(ShowMessage.MB_OK));
+            frmShowMessage showmsg = new frmShowMessage(msg, (int)ShowMessage.MB_OK);
             showmsg.StartPosition = FormStartPosition.CenterParent;
             showmsg.ShowDialog();
         }
@@ -926,33 +926,33 @@ namespace WELSALOR
         private int StartLinuxCom()
         {
             //打开串口
-            if (OpenComPort() != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (OpenComPort() != (int)MsgIndex.MSG_OK)
             {
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             if (m_LinuxComStart)
             {
                 //如果上次启动成功
-                if (CheckHands() != Convert.ToInt32(MsgIndex.MSG_OK))
+                if (CheckHands() != (int)MsgIndex.MSG_OK)
                 {
                     ShowMsg("Please check connect then click ok to restart splicer com");
 
                     m_LinuxComStart = false;
 
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
             else
             {
                 //如果是首次握手
-                if (CheckHands() != Convert.ToInt32(MsgIndex.MSG_OK))
+                if (CheckHands() != (int)MsgIndex.MSG_OK)
                 {
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //检测linux是否已经正常启动
@@ -985,7 +985,7 @@ namespace WELSALOR
                     else
                     {
                         bStartAppFlag = false;
-                        return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                        return (int)MsgIndex.MSG_RETURN;
                     }
                 }
 
@@ -998,13 +998,13 @@ namespace WELSALOR
                 {
                     ShowMsg("Splicer not respond");
                     bStartAppFlag = false;
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
             bStartAppFlag = false;
             m_LinuxComStart = true;
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //发送解锁命令
@@ -1029,7 +1029,7 @@ namespace WELSALOR
             {
                 bUnlockMachineFlag = false;
                 CloseComPort();
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             Thread.Sleep(10);
@@ -1045,11 +1045,11 @@ namespace WELSALOR
                 {
                     ShowMsg("Splicer not respond");
                     bUnlockMachineFlag = false;
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //打开串口
@@ -1058,13 +1058,13 @@ namespace WELSALOR
             // An open port is reused as it is, even if m_ComNo has changed since it was opened.
             if (serialPort.IsOpen)
             {
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
 
             if (m_ComNo == String.Empty)
             {
                 ShowMsg("Please select com port");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             serialPort.PortName = m_ComNo;
@@ -1079,10 +1079,10 @@ namespace WELSALOR
             if (!serialPort.IsOpen)
             {
                 ShowMsg("Port open error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //关闭串口
@@ -1299,7 +1299,7 @@ namespace WELSALOR
                 return;
             }
 
-            if (m_CurGrid != Convert.ToInt32(MenuIndex.MENU_SPMODE))
+            if (m_CurGrid != (int)MenuIndex.MENU_SPMODE)
             {
                 return;
             }
@@ -1314,13 +1314,13 @@ namespace WELSALOR
             // Display-only, on/off and list rows are not checked. Text rows are limited to max
             // characters, not counting NUL characters. Every other row must parse as a number
             // within min and max.
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || SpMode[g_CurRow].type == 8 || SpMode[g_CurRow].type == 9)
+            if (SpMode[g_CurRow].type == (int)EditType.DIS_ALPHA || SpMode[g_CurRow].type == (int)EditType.DIS_HEX || SpMode[g_CurRow].type == 8 || SpMode[g_CurRow].type == 9)
             {
                 return;
             }
 
             //类型是字符串
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (SpMode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 if (e.FormattedValue.ToString().Replace("\0", null).Length > SpMode[g_CurRow].max)
                 {
@@ -1368,13 +1368,13 @@ namespace WELSALOR
 
             tabStruct[] SpMode = SpMode_Table;
 
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            if (SpMode[g_CurRow].type == (int)EditType.DIS_ALPHA || SpMode[g_CurRow].type == (int)EditType.DIS_HEX)
             {
                 return;
             }
 
             //字符串类型
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (SpMode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 e.Handled = false;
                 return;
@@ -1389,7 +1389,7 @@ namespace WELSALOR
                     e.Handled = false;
                 }
             }
-            else if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_FLOAT))
+            else if (SpMode[g_CurRow].type == (int)EditType.INC_FLOAT)
             {
                 if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == 0x08 || e.KeyChar == 0x0d || e.KeyChar == 0x2E)
                 {
@@ -1416,7 +1416,7 @@ namespace WELSALOR
                 return;
             }
 
-            if (m_CurGrid != Convert.ToInt32(MenuIndex.MENU_HTMODE))
+            if (m_CurGrid != (int)MenuIndex.MENU_HTMODE)
             {
                 return;
             }
@@ -1428,13 +1428,13 @@ namespace WELSALOR
 
             tabStruct[] htmode = HtMode_Table;
 
-            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || htmode[g_CurRow].type == 8 || htmode[g_CurRow].type == 9)
+            if (htmode[g_CurRow].type == (int)EditType.DIS_ALPHA || htmode[g_CurRow].type == (int)EditType.DIS_HEX || htmode[g_CurRow].type == 8 || htmode[g_CurRow].type == 9)
             {
                 return;
             }
 
             //字符串类型
-            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (htmode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 if (e.FormattedValue.ToString().Replace("\0", null).Length > htmode[g_CurRow].max)
                 {
@@ -1476,13 +1476,13 @@ namespace WELSALOR
             bEditingCell = true;
             e.Handled = true;
 
-            if (HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            if (HtMode_Table[g_CurRow].type == (int)EditType.DIS_ALPHA || HtMode_Table[g_CurRow].type == (int)EditType.DIS_HEX)
             {
                 return;
             }
 
             //字符串类型
-            if (HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (HtMode_Table[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 e.Handled = false;
                 return;
