@@ -18,59 +18,59 @@ namespace WELSALOR
     {
         private void frmMainWELTADOR_Load(object sender, EventArgs e)
         {
-            parTabGrids[0] = dgvUserInfo;
-            parTabGrids[1] = dgvEncrypt;
-            parTabGrids[2] = dgvFactSystem;
-            parTabGrids[3] = dgvFactMotor;
-            parTabGrids[4] = dgvFactMotorDis;
-            parTabGrids[5] = dgvFactCamera;
-            parTabGrids[6] = dgvSpOption;
-            parTabGrids[7] = dgvMachine;
+            parTabGrids[(int)tableList.USERINFO_TABLE] = dgvUserInfo;
+            parTabGrids[(int)tableList.ENCRYPT_TABLE] = dgvEncrypt;
+            parTabGrids[(int)tableList.FACT_SYSTEM_TABLE] = dgvFactSystem;
+            parTabGrids[(int)tableList.FACT_MOTOR_TABLE] = dgvFactMotor;
+            parTabGrids[(int)tableList.FACT_MOTORDIS_TABLE] = dgvFactMotorDis;
+            parTabGrids[(int)tableList.FACT_CAMERA_TABLE] = dgvFactCamera;
+            parTabGrids[(int)tableList.OPTION_TABLE] = dgvSpOption;
+            parTabGrids[(int)tableList.MACHINE_TABLE] = dgvMachine;
 
             //---------各子网格与PictureBox初始化，可能存在争议。---------
-            m_pGrid[0] = dgvSpMode;
+            m_pGrid[(int)MenuIndex.MENU_SPMODE] = dgvSpMode;
             // m_pGrid index is the value m_CurGrid takes and that ChangeGrid and WhichdgvVisable
             // work from. The mode and temp grids sit at 0, 1, 11 and 12, and the copy, paste and
             // click handlers depend on those numbers.
-            m_pGrid[1] = dgvHtMode;
-            m_pGrid[2] = dgvRecord;
-            m_pGrid[3] = dgvUserInfo;
-            m_pGrid[4] = dgvEncrypt;
-            m_pGrid[5] = dgvFactSystem;
-            m_pGrid[6] = dgvFactMotor;
-            m_pGrid[7] = dgvFactMotorDis;
-            m_pGrid[8] = dgvFactCamera;
-            m_pGrid[9] = dgvSpOption;
-            m_pGrid[10] = dgvMachine;
-            m_pGrid[11] = dgvSpTemp;
-            m_pGrid[12] = dgvHtTemp;
+            m_pGrid[(int)MenuIndex.MENU_HTMODE] = dgvHtMode;
+            m_pGrid[(int)MenuIndex.MENU_RECORD] = dgvRecord;
+            m_pGrid[(int)MenuIndex.MENU_USERINFO] = dgvUserInfo;
+            m_pGrid[(int)MenuIndex.MENU_ENCRYPT] = dgvEncrypt;
+            m_pGrid[(int)MenuIndex.MENU_FACTSYSTEM] = dgvFactSystem;
+            m_pGrid[(int)MenuIndex.MENU_FACTMOTOR] = dgvFactMotor;
+            m_pGrid[(int)MenuIndex.MENU_FACTMOTORDIS] = dgvFactMotorDis;
+            m_pGrid[(int)MenuIndex.MENU_FACTCAMERA] = dgvFactCamera;
+            m_pGrid[(int)MenuIndex.MENU_SPOPTION] = dgvSpOption;
+            m_pGrid[(int)MenuIndex.MENU_MACHINE] = dgvMachine;
+            m_pGrid[(int)MenuIndex.MENU_SPTEMP] = dgvSpTemp;
+            m_pGrid[(int)MenuIndex.MENU_HTTEMP] = dgvHtTemp;
 
             // m_pImgBtn index is the btn number passed to ChangeBtnFace and must match the same
             // entry in bitmapNameTab. For example, 19 is Minimize and 20 is Close in their hover
             // handlers.
-            m_pImgBtn[0] = picBoxSpliceMode;
-            m_pImgBtn[1] = picBoxHeaterMode;
-            m_pImgBtn[2] = picBoxRecord;
-            m_pImgBtn[3] = picBoxParam;
-            m_pImgBtn[4] = picBoxSpliceTemp;
-            m_pImgBtn[5] = picBoxHeaterTemp;
-            m_pImgBtn[6] = picBoxCom;
-            m_pImgBtn[7] = picBoxSave;
-            m_pImgBtn[8] = picBoxSaveRecord;
-            m_pImgBtn[9] = picBoxRec;
-            m_pImgBtn[10] = picBoxSend;
-            m_pImgBtn[11] = picBoxOpen;
-            m_pImgBtn[12] = picBoxFlashPar;
-            m_pImgBtn[13] = picBoxInit;
-            m_pImgBtn[14] = picBoxNew;
-            m_pImgBtn[15] = picBoxChPwd;
-            m_pImgBtn[16] = picBoxDel;
-            m_pImgBtn[17] = picBoxExit;
-            m_pImgBtn[18] = pictureUnlock;
-            m_pImgBtn[19] = picBoxMinimize;
-            m_pImgBtn[20] = picBoxClose;
-            m_pImgBtn[21] = picBoxSetLang;
-            m_pImgBtn[22] = picBoxSetDate;
+            m_pImgBtn[(int)btnList.SPMODE_BTN] = picBoxSpliceMode;
+            m_pImgBtn[(int)btnList.HTMODE_BTN] = picBoxHeaterMode;
+            m_pImgBtn[(int)btnList.RECORD_BTN] = picBoxRecord;
+            m_pImgBtn[(int)btnList.PARAM_BTN] = picBoxParam;
+            m_pImgBtn[(int)btnList.SPTEMP_BTN] = picBoxSpliceTemp;
+            m_pImgBtn[(int)btnList.HTTEMP_BTN] = picBoxHeaterTemp;
+            m_pImgBtn[(int)btnList.COMNO_BTN] = picBoxCom;
+            m_pImgBtn[(int)btnList.SAVE_BTN] = picBoxSave;
+            m_pImgBtn[(int)btnList.SAVERD_BTN] = picBoxSaveRecord;
+            m_pImgBtn[(int)btnList.REC_BTN] = picBoxRec;
+            m_pImgBtn[(int)btnList.SEND_BTN] = picBoxSend;
+            m_pImgBtn[(int)btnList.OPEN_BTN] = picBoxOpen;
+            m_pImgBtn[(int)btnList.FLASHPAR_BTN] = picBoxFlashPar;
+            m_pImgBtn[(int)btnList.INIT_BTN] = picBoxInit;
+            m_pImgBtn[(int)btnList.NEW_BTN] = picBoxNew;
+            m_pImgBtn[(int)btnList.CHGPWD_BTN] = picBoxChPwd;
+            m_pImgBtn[(int)btnList.DEL_BTN] = picBoxDel;
+            m_pImgBtn[(int)btnList.EXIT_BTN] = picBoxExit;
+            m_pImgBtn[(int)btnList.UNLOCK_BTN] = pictureUnlock;
+            m_pImgBtn[(int)btnList.MIN_BTN] = picBoxMinimize;
+            m_pImgBtn[(int)btnList.CLOSE_BTN] = picBoxClose;
+            m_pImgBtn[(int)btnList.SETLANG_BTN] = picBoxSetLang;
+            m_pImgBtn[(int)btnList.SETDATE_BIN] = picBoxSetDate;
 
             // Every grid starts disabled. Filling m_pGrid first is what lets this loop reach all
             // of them.
@@ -91,7 +91,7 @@ namespace WELSALOR
             // InitVariable has just set iUserType to 0, so the rights checks from here down act on
             // whatever value iUserType holds after that call. The checks overlap: type 0 also gets
             // every hide from the type 3 branch.
-            if (iUserType == 2)
+            if (iUserType == (int)UserType.U_Super)
             {
                 labMainBoard.Visible = true;
                 tbMainBoard.Visible = true;
@@ -104,7 +104,7 @@ namespace WELSALOR
 
             // Types 3 and 0 lose the temp, init, flash and parameter buttons, so only records stay
             // reachable.
-            if (iUserType == 3 || iUserType == 0) //UserType == 3||0 仅允许读取记录
+            if (iUserType == (int)UserType.U_Technician || iUserType == (int)UserType.U_Operator) //UserType == 3||0 仅允许读取记录
             {
                 picBoxSpliceTemp.Visible = false;
                 picBoxHeaterTemp.Visible = false;
@@ -114,18 +114,18 @@ namespace WELSALOR
             }
             // Type 1 keeps the parameter button on screen but disabled, and face 3 draws it in its
             // disabled look.
-            if (iUserType == 1) //UserType == 1 使用模式
+            if (iUserType == (int)UserType.U_Lorlevan) //UserType == 1 使用模式
             {
                 picBoxParam.Enabled = false;
-                ChangeBtnFace(3, 3);
+                ChangeBtnFace((int)btnList.PARAM_BTN, (int)btnState.STATE_DISNABLE);
             }
-            if (iUserType != 2)  //语言选择只有技术员开放使用
+            if (iUserType != (int)UserType.U_Super)  //语言选择只有技术员开放使用
             {
                 picBoxSetLang.Visible = false;
             }
             // Type 0 also loses unlock, save, password and date. This adds to the hides from the
             // type 3 branch.
-            if (iUserType == 0) //UserType == 0 仅允许浏览参数 
+            if (iUserType == (int)UserType.U_Operator) //UserType == 0 仅允许浏览参数 
             {
                 pictureUnlock.Visible = false;
                 picBoxFlashPar.Visible = false;
@@ -165,7 +165,7 @@ namespace WELSALOR
             m_LinuxComStart = true;
             m_curLangFile = BeltarixUtils.strPathTemplate + "F12English.txt";
             LangConfig = 0;
-            m_CurGrid = 0;
+            m_CurGrid = (int)MenuIndex.MENU_SPMODE;
             iUserType = 0;
             usbwatcher = new USB();
             sLangurageFlag0 = "0";
@@ -175,30 +175,30 @@ namespace WELSALOR
         {
             try
             {
-                ChangeBtnFace(0, 0);
-                ChangeBtnFace(1, 0);
-                ChangeBtnFace(2, 0);
-                ChangeBtnFace(3, 0);
-                ChangeBtnFace(4, 0);
-                ChangeBtnFace(5, 0);
-                ChangeBtnFace(6, 0);
-                ChangeBtnFace(9, 0);
-                ChangeBtnFace(11, 0);
-                ChangeBtnFace(12, 0);
-                ChangeBtnFace(15, 0);
-                ChangeBtnFace(17, 0);
-                ChangeBtnFace(18, 0);
-                ChangeBtnFace(19, 0);
-                ChangeBtnFace(20, 0);
+                ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.PARAM_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.COMNO_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.UNLOCK_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_SMALL);
 
-                ChangeBtnFace(7, 3);
-                ChangeBtnFace(10, 3);
-                ChangeBtnFace(8, 3);
-                ChangeBtnFace(13, 3);
-                ChangeBtnFace(14, 3);
-                ChangeBtnFace(16, 3);
-                ChangeBtnFace(21, 0);
-                ChangeBtnFace(22, 3);
+                ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.SETLANG_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_DISNABLE);
 
                 BitmapRegion.CreateControlRegion(picBoxLeft, strTobmp(strPath + "ScrollBar.bmp"));
                 BitmapRegion.CreateControlRegion(picBoxRight, strTobmp(strPath + "ScrollBar.bmp"));
@@ -301,12 +301,12 @@ namespace WELSALOR
 
         private void picBoxMinimize_MouseLeave(object sender, EventArgs e)
         {
-            ChangeBtnFace(19, 0);
+            ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxMinimize_MouseEnter(object sender, EventArgs e)
         {
-            ChangeBtnFace(19, 1);
+            ChangeBtnFace((int)btnList.MIN_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxClose_Click(object sender, EventArgs e)
@@ -322,12 +322,12 @@ namespace WELSALOR
 
         private void picBoxClose_MouseLeave(object sender, EventArgs e)
         {
-            ChangeBtnFace(20, 0);
+            ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxClose_MouseEnter(object sender, EventArgs e)
         {
-            ChangeBtnFace(20, 1);
+            ChangeBtnFace((int)btnList.CLOSE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void WhichdgvVisable(int curGrid)
@@ -351,34 +351,34 @@ namespace WELSALOR
 
         public void ChangeBtnFace(int btn, int btnstate)
         {
-            // Button number 23 has no image slot and is ignored.
-            if (btn == 23) return;
-            string bmptemp;
+            // NONE_BTN (23) has no image slot and is ignored.
+            if (btn == (int)btnList.NONE_BTN) return;
+            string bmpName;
             // The states are 0 normal, 1 hover, 2 flash and 3 disabled. Any other value falls back
             // to the disabled image.
             switch (btnstate)
             {
-                case 0:
-                    bmptemp = bitmapNameTab[btn].stateSmall;
+                case (int)btnState.STATE_SMALL:
+                    bmpName = bitmapNameTab[btn].stateSmall;
                     break;
-                case 1:
-                    bmptemp = bitmapNameTab[btn].stateBig;
+                case (int)btnState.STATE_BIG:
+                    bmpName = bitmapNameTab[btn].stateBig;
                     break;
-                case 2:
-                    bmptemp = bitmapNameTab[btn].stateFlash;
+                case (int)btnState.STATE_FLASH:
+                    bmpName = bitmapNameTab[btn].stateFlash;
                     break;
-                case 3:
-                    bmptemp = bitmapNameTab[btn].stateDisnable;
+                case (int)btnState.STATE_DISNABLE:
+                    bmpName = bitmapNameTab[btn].stateDisnable;
                     break;
                 default:
-                    bmptemp = bitmapNameTab[btn].stateDisnable;
+                    bmpName = bitmapNameTab[btn].stateDisnable;
                     break;
             }
             try
             {
                 // The control's shape is rebuilt from the bitmap, so the image decides both the
                 // look and the clickable area.
-                BitmapRegion.CreateControlRegion(m_pImgBtn[btn], strTobmp(strPath + bmptemp));
+                BitmapRegion.CreateControlRegion(m_pImgBtn[btn], strTobmp(strPath + bmpName));
             }
             catch
             {
@@ -399,11 +399,11 @@ namespace WELSALOR
 
         private void ChangeBtnFlash(int btn)
         {
-            ChangeBtnFace(btn, 2);
+            ChangeBtnFace(btn, (int)btnState.STATE_FLASH);
             // The UI thread sleeps 100 ms, so every click that flashes stalls the window for that
             // long.
             System.Threading.Thread.Sleep(100);
-            ChangeBtnFace(btn, 1);
+            ChangeBtnFace(btn, (int)btnState.STATE_BIG);
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
@@ -424,20 +424,20 @@ namespace WELSALOR
             // cleared and iOldColForPaste keeps its previous value.
             switch (m_CurGrid)
             {
-                case 0:
-                    iGrid = 0;
+                case (int)MenuIndex.MENU_SPMODE:
+                    iGrid = (int)MenuIndex.MENU_SPMODE;
                     CopyModeGrid(dgvSpMode, pmSave);
                     break;
-                case 1:
-                    iGrid = 1;
+                case (int)MenuIndex.MENU_HTMODE:
+                    iGrid = (int)MenuIndex.MENU_HTMODE;
                     CopyModeGrid(dgvHtMode, pmSave);
                     break;
-                case 11:
-                    iGrid = 11;
+                case (int)MenuIndex.MENU_SPTEMP:
+                    iGrid = (int)MenuIndex.MENU_SPTEMP;
                     CopyModeGrid(dgvSpTemp, pmSave);
                     break;
-                case 12:
-                    iGrid = 12;
+                case (int)MenuIndex.MENU_HTTEMP:
+                    iGrid = (int)MenuIndex.MENU_HTTEMP;
                     CopyModeGrid(dgvHtTemp, pmSave);
                     break;
             }
@@ -449,16 +449,16 @@ namespace WELSALOR
         {
             switch (m_CurGrid)
             {
-                case 0:
+                case (int)MenuIndex.MENU_SPMODE:
                     PasteModeGrid(dgvSpMode, pmSave);
                     break;
-                case 1:
+                case (int)MenuIndex.MENU_HTMODE:
                     PasteModeGrid(dgvHtMode, pmSave);
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     PasteModeGrid(dgvSpTemp, pmSave);
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     PasteModeGrid(dgvHtTemp, pmSave);
                     break;
             }
@@ -489,7 +489,7 @@ namespace WELSALOR
             int i = Grid.CurrentCell.ColumnIndex;
             switch (m_CurGrid)
             {
-                case 0: //splice mode
+                case (int)MenuIndex.MENU_SPMODE: //splice mode
                     {
                         p.SpliceMode[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceMode[iOldColForPaste]), typeof(SPLICE));
                         // The pasted entry takes the target column's index as its own.
@@ -503,7 +503,7 @@ namespace WELSALOR
                         FillSpModeCol(Grid, p, i);
                         break;
                     }
-                case 1: //heater mode
+                case (int)MenuIndex.MENU_HTMODE: //heater mode
                     {
                         p.HeaterMode[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterMode[iOldColForPaste]), typeof(HEATER));
                         p.HeaterMode[i].bModeIndex = Convert.ToByte(i);
@@ -511,13 +511,13 @@ namespace WELSALOR
                         FillHtModeCol(Grid, p, i);
                         break;
                     }
-                case 11: //splice temp
+                case (int)MenuIndex.MENU_SPTEMP: //splice temp
                     {
                         p.SpliceTemp[i] = (SPLICE)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.SpliceTemp[iOldColForPaste]), typeof(SPLICE));
                         FillSpTempCol(Grid, p, i);
                         break;
                     }
-                case 12: //heater temp
+                case (int)MenuIndex.MENU_HTTEMP: //heater temp
                     {
                         p.HeaterTemp[i] = (HEATER)BeltarixUtils.BytesToStruct(BeltarixUtils.StructToBytes(p.HeaterTemp[iOldColForPaste]), typeof(HEATER));
                         FillHtTempCol(Grid, p, i);
@@ -530,7 +530,7 @@ namespace WELSALOR
         #region dgvMenu
         private void picBoxSpliceMode_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(0);
+            ChangeBtnFlash((int)btnList.SPMODE_BTN);
             ChangeFocus();
             // ChangeFocus ends the current cell edit. If validation failed, the grid does not
             // change and the user stays on the bad cell.
@@ -539,75 +539,75 @@ namespace WELSALOR
             // m_OldGrid is kept so ChangeGrid can handle the grid being left. Every grid button
             // follows this same order.
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 0;
+            m_CurGrid = (int)MenuIndex.MENU_SPMODE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
         private void picBoxSpliceMode_MouseLeave(object sender, EventArgs e)
         {
             picBoxSpliceMode.SendToBack();
-            ChangeBtnFace(0, 0);
+            ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSpliceMode_MouseEnter(object sender, EventArgs e)
         {
             picBoxSpliceMode.BringToFront();
-            ChangeBtnFace(0, 1);
+            ChangeBtnFace((int)btnList.SPMODE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxHeaterMode_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(1);
+            ChangeBtnFlash((int)btnList.HTMODE_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 1;
+            m_CurGrid = (int)MenuIndex.MENU_HTMODE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
         private void picBoxHeaterMode_MouseLeave(object sender, EventArgs e)
         {
             picBoxHeaterMode.SendToBack();
-            ChangeBtnFace(1, 0);
+            ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxHeaterMode_MouseEnter(object sender, EventArgs e)
         {
             picBoxHeaterMode.BringToFront();
-            ChangeBtnFace(1, 1);
+            ChangeBtnFace((int)btnList.HTMODE_BTN, (int)btnState.STATE_BIG);
         }
         private void picBoxRecord_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(2);
+            ChangeBtnFlash((int)btnList.RECORD_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 2;
+            m_CurGrid = (int)MenuIndex.MENU_RECORD;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
         private void picBoxRecord_MouseLeave(object sender, EventArgs e)
         {
             picBoxRecord.SendToBack();
-            ChangeBtnFace(2, 0);
+            ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxRecord_MouseEnter(object sender, EventArgs e)
         {
             picBoxRecord.BringToFront();
-            ChangeBtnFace(2, 1);
+            ChangeBtnFace((int)btnList.RECORD_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxParam_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(3);
+            ChangeBtnFlash((int)btnList.PARAM_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 3;
+            m_CurGrid = (int)MenuIndex.MENU_USERINFO;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -621,57 +621,57 @@ namespace WELSALOR
 
         private void picBoxSpliceTemp_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(4);
+            ChangeBtnFlash((int)btnList.SPTEMP_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
             // The splice temp button maps to grid 11, not 4, because the button index and the grid
             // index are separate tables.
-            m_CurGrid = 11;
+            m_CurGrid = (int)MenuIndex.MENU_SPTEMP;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
         private void picBoxSpliceTemp_MouseLeave(object sender, EventArgs e)
         {
             picBoxSpliceTemp.SendToBack();
-            ChangeBtnFace(4, 0);
+            ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSpliceTemp_MouseEnter(object sender, EventArgs e)
         {
             picBoxSpliceTemp.BringToFront();
-            ChangeBtnFace(4, 1);
+            ChangeBtnFace((int)btnList.SPTEMP_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxHeaterTemp_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(5);
+            ChangeBtnFlash((int)btnList.HTTEMP_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 12;
+            m_CurGrid = (int)MenuIndex.MENU_HTTEMP;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
         private void picBoxHeaterTemp_MouseLeave(object sender, EventArgs e)
         {
             picBoxHeaterTemp.SendToBack();
-            ChangeBtnFace(5, 0);
+            ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxHeaterTemp_MouseEnter(object sender, EventArgs e)
         {
             picBoxHeaterTemp.BringToFront();
-            ChangeBtnFace(5, 1);
+            ChangeBtnFace((int)btnList.HTTEMP_BTN, (int)btnState.STATE_BIG);
         }
        
         #endregion
 
         private void picBoxSetLang_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(21);
+            ChangeBtnFlash((int)btnList.SETLANG_BTN);
             // The dialog gets the current flag as hex text and returns uValue.
             frmLanguages dlg = new frmLanguages(0, sLangurageFlag0);
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -696,7 +696,7 @@ namespace WELSALOR
 
         private void picBoxSave_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(7);
+            ChangeBtnFlash((int)btnList.SAVE_BTN);
             ChangeFocus();
             if (bCellValidatedError)
                 return;
@@ -724,18 +724,18 @@ namespace WELSALOR
         private void picBoxSave_MouseLeave(object sender, EventArgs e)
         {
             picBoxSave.SendToBack();
-            ChangeBtnFace(7, 0);
+            ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSave_MouseEnter(object sender, EventArgs e)
         {
             picBoxSave.BringToFront();
-            ChangeBtnFace(7, 1);
+            ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_BIG);
         }
 
         private void picBoxSaveRecord_Click(object sender, EventArgs e)
         {
-            ChangeBtnFlash(8);
+            ChangeBtnFlash((int)btnList.SAVERD_BTN);
             saveFileDialog.DefaultExt = "xls";
             saveFileDialog.Filter = "Excel File(*.xls)|*.xls";
             saveFileDialog.RestoreDirectory = true;
@@ -752,13 +752,13 @@ namespace WELSALOR
         private void picBoxSaveRecord_MouseLeave(object sender, EventArgs e)
         {
             picBoxSaveRecord.SendToBack();
-            ChangeBtnFace(8, 0);
+            ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_SMALL);
         }
 
         private void picBoxSaveRecord_MouseEnter(object sender, EventArgs e)
         {
             picBoxSaveRecord.BringToFront();
-            ChangeBtnFace(8, 1);
+            ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_BIG);
         }
 
         /// <summary>
@@ -787,23 +787,23 @@ namespace WELSALOR
                 writer.WriteLine(str);
                 for (int j = 0; j < gridView.Rows.Count; j++)
                 {
-                    string str2 = "";
+                    string line = "";
                     for (int k = 0; k < gridView.Columns.Count; k++)
                     {
                         if (k > 0)
                         {
-                            str2 = str2 + "\t";
+                            line = line + "\t";
                         }
                         if (gridView.Rows[j].Cells[k].Value == null)
                         {
-                            str2 = str2 + "";
+                            line = line + "";
                         }
                         else
                         {
-                            str2 = str2 + gridView.Rows[j].Cells[k].Value.ToString();
+                            line = line + gridView.Rows[j].Cells[k].Value.ToString();
                         }
                     }
-                    writer.WriteLine(str2);
+                    writer.WriteLine(line);
                 }
             }
             catch
@@ -822,19 +822,19 @@ namespace WELSALOR
         private void ExportDataToExcel(DataGridView gridView, string fileName)
         {
             HSSFWorkbook book = new HSSFWorkbook();
-            DocumentSummaryInformation information = PropertySetFactory.CreateDocumentSummaryInformation();
-            information.Company = "syvono";
-            book.DocumentSummaryInformation = information;
-            SummaryInformation information2 = PropertySetFactory.CreateSummaryInformation();
-            information2.Author = "syvono";
-            information2.Comments = "splice record";
-            information2.CreateDateTime = new DateTime?(DateTime.Now);
-            information2.Keywords = "record";
-            information2.OSVersion = 0;
-            information2.RevNumber = "V1.0";
-            information2.Subject = "splice record";
-            information2.Title = "splice record";
-            book.SummaryInformation = information2;
+            DocumentSummaryInformation docSummary = PropertySetFactory.CreateDocumentSummaryInformation();
+            docSummary.Company = "syvono";
+            book.DocumentSummaryInformation = docSummary;
+            SummaryInformation summary = PropertySetFactory.CreateSummaryInformation();
+            summary.Author = "syvono";
+            summary.Comments = "splice record";
+            summary.CreateDateTime = DateTime.Now;
+            summary.Keywords = "record";
+            summary.OSVersion = 0;
+            summary.RevNumber = "V1.0";
+            summary.Subject = "splice record";
+            summary.Title = "splice record";
+            book.SummaryInformation = summary;
             HSSFSheet sheet = book.CreateSheet("splice record") as HSSFSheet;
             HSSFRow row = null;
             HSSFCellStyle cellStyle = this.GetCellStyle(book);
@@ -857,9 +857,9 @@ namespace WELSALOR
                     // A null cell is left out of the sheet; the cells after it still go in.
                     if (gridView.Rows[i].Cells[k].Value == null)
                         continue;
-                    HSSFCell cell2 = row.CreateCell(k) as HSSFCell;
-                    cell2.SetCellValue(Convert.ToString(gridView.Rows[i].Cells[k].Value));
-                    cell2.CellStyle = cellStyle;
+                    HSSFCell cell = row.CreateCell(k) as HSSFCell;
+                    cell.SetCellValue(Convert.ToString(gridView.Rows[i].Cells[k].Value));
+                    cell.CellStyle = cellStyle;
                 }
             }
             FileStream stream = null;

@@ -29,12 +29,12 @@ namespace WELSALOR
             // Only columns whose stored bModeDefine is non-zero are converted back into records;
             // undefined modes keep whatever pmSave already holds and get no new checksum.
             int i, j;
-            tabStruct[] tab_ptr = HtMode_Table;
-            byte[] astr_p;
+            tabStruct[] tab = HtMode_Table;
+            byte[] textBytes;
             string str;
             int[] ibits = new int[1];
             // Each grid column i maps to pmSave.HeaterMode[i], and each grid row j is interpreted
-            // by tab_ptr[j].strFlag, so the row order of the grid must match the order of
+            // by tab[j].strFlag, so the row order of the grid must match the order of
             // HtMode_Table.
             for (i = 0; i < HT_MODE_MAX_COL; i++)
             {
@@ -54,14 +54,14 @@ namespace WELSALOR
                             // A null cell value throws here, and the catch below reports it as an
                             // input error for the whole grid.
                             str = Grid.Rows[j].Cells[i].Value.ToString();
-                            switch (tab_ptr[j].strFlag)
+                            switch (tab[j].strFlag)
                             {
                                 case "Template":
                                     // Fixed 8-byte field: at most 7 characters are copied, so the
                                     // last byte always stays zero as a terminator. For example
                                     // "ABCDEFGHIJ" is stored as "ABCDEFG" followed by one zero
                                     // byte.
-                                    astr_p = new byte[8];
+                                    textBytes = new byte[8];
                                     if (str.Length < 8)
                                     {
                                         // The byte count copied is the character count, which
@@ -69,42 +69,42 @@ namespace WELSALOR
                                         // character; a character that encodes to more bytes gets
                                         // cut short, and a longer byte run is never copied past
                                         // str.Length.
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 7);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 7);
                                     }
                                     // The whole 8-byte buffer is copied, so any old bytes beyond
                                     // the new text are overwritten with zeros.
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].TemplateName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].TemplateName, 0, 8);
                                     break;
                                 case "Name":
                                     // Same 8-byte, 7-character rule as the template name.
-                                    astr_p = new byte[8];
+                                    textBytes = new byte[8];
                                     if (str.Length < 8)
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 7);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 7);
                                     }
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].ModeName, 0, 8);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].ModeName, 0, 8);
                                     break;
                                 case "Note":
                                     // The note field holds 16 bytes: at most 15 characters are
                                     // copied and the last byte stays zero.
-                                    astr_p = new byte[16];
+                                    textBytes = new byte[16];
                                     if (str.Length < 16)
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, str.Length);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, str.Length);
                                     }
                                     else
                                     {
-                                        Array.Copy(Encoding.Default.GetBytes(str), 0, astr_p, 0, 15);
+                                        Array.Copy(Encoding.Default.GetBytes(str), 0, textBytes, 0, 15);
                                     }
-                                    Array.Copy(astr_p, 0, pmSave.HeaterMode[i].ModeNote, 0, 16);
+                                    Array.Copy(textBytes, 0, pmSave.HeaterMode[i].ModeNote, 0, 16);
                                     break;
                                 case "Heater Contrl":
                                     // The stored value is the list index plus 2, so the first
@@ -504,28 +504,28 @@ namespace WELSALOR
             // other value of m_CurGrid returns -1 without touching a grid.
             switch (m_CurGrid)
             {
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     ret = LoadUserInfoGrid(prGrid[0], p, langFile, bLoadData);
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     ret = LoadEncryptGrid(prGrid[1], p, langFile, bLoadData);
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     ret = LoadFact_SystemGrid(prGrid[2], p, langFile, bLoadData);
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     ret = LoadFact_MotorGrid(prGrid[3], p, langFile, bLoadData);
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     ret = LoadFact_MotorDisGrid(prGrid[4], p, langFile, bLoadData);
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     ret = LoadFact_CameraGrid(prGrid[5], p, langFile, bLoadData);
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     ret = LoadOptionGrid(prGrid[6], p, langFile, bLoadData);
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     ret = LoadMachineGrid(prGrid[7], p, langFile, bLoadData);
                     break;
                 default:
@@ -554,49 +554,49 @@ namespace WELSALOR
             // which counts as success.
             switch (iGrid)
             {	/* Select Grid */
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     if (CheckUserInfoGrid(prGrid[0], p) != 0)
                     {
                         return 4;
                     }
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     if (CheckEncryptGrid(prGrid[1], p) != 0)
                     {
                         return 5;
                     }
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     if (CheckFact_SystemGrid(prGrid[2], p) != 0)
                     {
                         return 6;
                     }
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     if (CheckFact_MotorGrid(prGrid[3], p) != 0)
                     {
                         return 7;
                     }
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     if (CheckFact_MotorDisGrid(prGrid[4], p) != 0)
                     {
                         return 8;
                     }
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     if (CheckFact_CameraGrid(prGrid[5], p) != 0)
                     {
                         return 9;
                     }
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     if (CheckOptionGrid(prGrid[6], p) != 0)
                     {
                         return 10;
                     }
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     if (CheckMachineGrid(prGrid[7], p) != 0)
                     {
                         return 11;

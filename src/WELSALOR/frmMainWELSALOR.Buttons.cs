@@ -19,7 +19,7 @@ namespace WELSALOR
         private void picBoxRec_Click(object sender, System.EventArgs e)
         {
             //更改按钮的状态
-            ChangeBtnFlash(9);
+            ChangeBtnFlash((int)btnList.REC_BTN);
             int i;
             byte checksum;
             byte[] startCmd = new byte[1];
@@ -41,10 +41,10 @@ namespace WELSALOR
             bGetLangFlag = true;
             // A command is five bytes: a command code, two zero bytes, 170, and a last byte that
             // differs for each command. The same shape is used for codes 8, 1, 2 and 3 below.
-            byte[] cmd1 = new byte[5] { 7, 0, 0, 170, 173 };
+            byte[] langFlagCmd = new byte[5] { 7, 0, 0, 170, 173 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd1, 0, 5);       //向机器发送获取语言标识的命令
+                serialPort.Write(langFlagCmd, 0, 5);       //向机器发送获取语言标识的命令
             }
             else   //串口被关闭
             {
@@ -78,10 +78,10 @@ namespace WELSALOR
 
             lengthBytes.Clear();
             bGetLength = true;
-            byte[] cmd2 = new byte[5] { 8, 0, 0, 170, 162 };
+            byte[] lengthCmd = new byte[5] { 8, 0, 0, 170, 162 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd2, 0, 5);       //向机器发送获取各个参数表长度的命令
+                serialPort.Write(lengthCmd, 0, 5);       //向机器发送获取各个参数表长度的命令
             }
             else   //串口被关闭
             {
@@ -116,8 +116,8 @@ namespace WELSALOR
 
             MemPos = 0;
 
-            byte[] cmd3 = new byte[5] { 1, 0, 0, 170, 171 };
-            serialPort.Write(cmd3, 0, 5);       //向机器发送接收表格基本信息的命令
+            byte[] receiveCmd = new byte[5] { 1, 0, 0, 170, 171 };
+            serialPort.Write(receiveCmd, 0, 5);       //向机器发送接收表格基本信息的命令
             System.Threading.Thread.Sleep(100);
             System.Windows.Forms.Application.DoEvents();
             packPos = 0;
@@ -134,7 +134,7 @@ namespace WELSALOR
             System.Windows.Forms.Application.DoEvents();
             packPos = 0;
 
-            byte[] recBytes1 = new byte[27776];
+            byte[] paramBytes = new byte[27776];
             while (MemPos < 27776)  //1.primary parameter
             {
                 i = 0;
@@ -168,7 +168,7 @@ namespace WELSALOR
                     // packPos is reset before the next request so the next pack fills dataPack
                     // from index 0.
                     packPos = 0;
-                    Array.Copy(dataPack, 0, recBytes1, MemPos, 128);
+                    Array.Copy(dataPack, 0, paramBytes, MemPos, 128);
 
                     MemPos += 128;
 
@@ -193,7 +193,7 @@ namespace WELSALOR
             serialPort.Write(startCmd, 0, 1);
             System.Threading.Thread.Sleep(10);
             System.Windows.Forms.Application.DoEvents();
-            byte[] recBytes2 = new byte[30080];  //recording files
+            byte[] headerBytes = new byte[30080];  //recording files
             while (MemPos < 30080)
             {
                 i = 0;
@@ -221,7 +221,7 @@ namespace WELSALOR
                 if (checksum == dataPack[128])
                 {
                     packPos = 0;
-                    Array.Copy(dataPack, 0, recBytes2, MemPos, 128);
+                    Array.Copy(dataPack, 0, headerBytes, MemPos, 128);
 
                     MemPos += 128;
 
@@ -243,7 +243,7 @@ namespace WELSALOR
             }
 
             //对获取的参数表处理
-            RecordFiles = (RecordFile)BeltarixUtils.BytesToStruct(recBytes2, typeof(RecordFile));
+            RecordFiles = (RecordFile)BeltarixUtils.BytesToStruct(headerBytes, typeof(RecordFile));
             // Each stored record travels as one 128-byte pack, so wTotalCount records need
             // wTotalCount * 128 bytes; 10 records take 1280 bytes. A zero count skips the loop and
             // leaves RecordMessages empty.
@@ -253,7 +253,7 @@ namespace WELSALOR
             MemPos = 0;
             System.Threading.Thread.Sleep(10);
             System.Windows.Forms.Application.DoEvents();
-            byte[] recBytes3 = new byte[byteFiles];
+            byte[] recordBytes = new byte[byteFiles];
             RecordMessages = new StorageRecord[byteLength];
             while (MemPos < byteFiles)  //2.recording files
             {
@@ -284,16 +284,16 @@ namespace WELSALOR
                 if (checksum == dataPack[128])
                 {
                     packPos = 0;
-                    // Only the first 128 bytes of recBytes3 are ever written here, so every pack
+                    // Only the first 128 bytes of recordBytes are ever written here, so every pack
                     // is decoded on its own from the start of that buffer and not at MemPos.
-                    Array.Copy(dataPack, recBytes3, 128);
+                    Array.Copy(dataPack, recordBytes, 128);
 
                     MemPos += 128;
 
                     DrawProgressBar(MemPos + 27776 + 30080, 1);
 
 
-                    RecordMessages[pos] = (StorageRecord)BeltarixUtils.BytesToStruct(recBytes3, typeof(StorageRecord));
+                    RecordMessages[pos] = (StorageRecord)BeltarixUtils.BytesToStruct(recordBytes, typeof(StorageRecord));
                     serialPort.Write(startCmd, 0, 1);
                 }
                 else
@@ -310,7 +310,7 @@ namespace WELSALOR
             // The machine holds one user entry and one encryption entry, which are copied into all
             // 16 and both slots of the editable module, so every grid row starts from the same
             // received values.
-            RecParameterModule pm = (RecParameterModule)BeltarixUtils.BytesToStruct(recBytes1, typeof(RecParameterModule));
+            RecParameterModule pm = (RecParameterModule)BeltarixUtils.BytesToStruct(paramBytes, typeof(RecParameterModule));
             ParameterModule temppm = new ParameterModule();
             temppm.UserInfoParameter = new USERINFO[16];
             temppm.UserEncryptParameter = new ENCRYPT[2];
@@ -359,20 +359,20 @@ namespace WELSALOR
         private void picBoxRec_MouseLeave(object sender, System.EventArgs e)
         {
             this.picBoxRec.SendToBack();
-            ChangeBtnFace(9, 0);
+            ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入Rec按钮
         private void picBoxRec_MouseEnter(object sender, System.EventArgs e)
         {
             this.picBoxRec.BringToFront();
-            ChangeBtnFace(9, 1);
+            ChangeBtnFace((int)btnList.REC_BTN, (int)btnState.STATE_BIG);
         }
 
         //保存到机器的按钮
         private void picBoxSend_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(10);
+            ChangeBtnFlash((int)btnList.SEND_BTN);
 
             //改变输入焦点
             ChangeFocus();
@@ -383,7 +383,7 @@ namespace WELSALOR
                 return;
             }
             int i, j;
-            byte[] sendBytes1 = new byte[129];
+            byte[] sendPack = new byte[129];
             progressBar.Maximum = 27776;
             ChangeBtnEnable(false);
 
@@ -396,10 +396,10 @@ namespace WELSALOR
                 return;
             }
             bGetLangFlag = true;
-            byte[] cmd1 = new byte[5] { 7, 0, 0, 170, 173 };
+            byte[] langFlagCmd = new byte[5] { 7, 0, 0, 170, 173 };
             if (serialPort.IsOpen)
             {
-                serialPort.Write(cmd1, 0, 5);       //向机器发送获取语言标识的命令
+                serialPort.Write(langFlagCmd, 0, 5);       //向机器发送获取语言标识的命令
             }
             else   //串口被关闭
             {
@@ -443,11 +443,11 @@ namespace WELSALOR
 
             //发送命令
             MemPos = 0;
-            byte[] cmd2 = new byte[5] { 2, 0, 0, 170, 168 };
+            byte[] saveCmd = new byte[5] { 2, 0, 0, 170, 168 };
             if (serialPort.IsOpen)
             {
 
-                serialPort.Write(cmd2, 0, 5);       //向机器发送保存参数表的命令
+                serialPort.Write(saveCmd, 0, 5);       //向机器发送保存参数表的命令
             }
             else   //串口被关闭
             {
@@ -486,13 +486,13 @@ namespace WELSALOR
             while (MemPos < 27776)  //1.primary parameter
             {
                 bSendOK = false;
-                Array.Copy(StructBytes, MemPos, sendBytes1, 0, 128);
-                sendBytes1[128] = sendBytes1[0];
+                Array.Copy(StructBytes, MemPos, sendPack, 0, 128);
+                sendPack[128] = sendPack[0];
                 for (i = 1; i < 128; i++)
                 {
-                    sendBytes1[128] = (byte)(sendBytes1[128] ^ sendBytes1[i]);
+                    sendPack[128] = (byte)(sendPack[128] ^ sendPack[i]);
                 }
-                serialPort.Write(sendBytes1, 0, 129);
+                serialPort.Write(sendPack, 0, 129);
                 i = 0;
                 while (!bSendOK)
                 {
@@ -540,20 +540,20 @@ namespace WELSALOR
         private void picBoxSend_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxSend.SendToBack();
-            ChangeBtnFace(10, 0);
+            ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入保存按钮
         private void picBoxSend_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxSend.BringToFront();
-            ChangeBtnFace(10, 1);
+            ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_BIG);
         }
 
         //打开的按钮
         private void picBoxOpen_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(11);
+            ChangeBtnFlash((int)btnList.OPEN_BTN);
 
             openFileDialog.Title = "Open";
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -573,20 +573,20 @@ namespace WELSALOR
         private void picBoxOpen_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxOpen.SendToBack();
-            ChangeBtnFace(11, 0);
+            ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入打开按钮
         private void picBoxOpen_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxOpen.BringToFront();
-            ChangeBtnFace(11, 1);
+            ChangeBtnFace((int)btnList.OPEN_BTN, (int)btnState.STATE_BIG);
         }
 
         //写入Flash内存的按钮
         private void picBoxFlashPar_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(12);
+            ChangeBtnFlash((int)btnList.FLASHPAR_BTN);
             int i;
             byte[] cmdBytes = new byte[5];
             ChangeBtnEnable(false);
@@ -656,20 +656,20 @@ namespace WELSALOR
         private void picBoxFlashPar_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxFlashPar.SendToBack();
-            ChangeBtnFace(12, 0);
+            ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入保存参数到Flash按钮
         private void picBoxFlashPar_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxFlashPar.BringToFront();
-            ChangeBtnFace(12, 1);
+            ChangeBtnFace((int)btnList.FLASHPAR_BTN, (int)btnState.STATE_BIG);
         }
 
         //Unlock button: sends the unlock command
         private void pictureUnlock_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(18);
+            ChangeBtnFlash((int)btnList.UNLOCK_BTN);
             ChangeBtnEnable(false);
 
             if (StartLinuxCom() != 0)
@@ -687,7 +687,7 @@ namespace WELSALOR
         //初始化参数的按钮
         private void picBoxInit_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(13);
+            ChangeBtnFlash((int)btnList.INIT_BTN);
 
             frmShowMessage frm = new frmShowMessage("Are you sure to initial all parameters?", 2); //初始值咨询窗口
 
@@ -702,20 +702,20 @@ namespace WELSALOR
         private void picBoxInit_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxInit.SendToBack();
-            ChangeBtnFace(13, 0);
+            ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入初始化参数按钮
         private void picBoxInit_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxInit.BringToFront();
-            ChangeBtnFace(13, 1);
+            ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_BIG);
         }
 
         //新增的按钮
         private void picBoxNew_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(14);
+            ChangeBtnFlash((int)btnList.NEW_BTN);
 
             AddGrid(dgvSpMode, dgvHtMode, dgvSpTemp, dgvHtTemp, pmSave, m_CurGrid);
         }
@@ -724,20 +724,20 @@ namespace WELSALOR
         private void picBoxNew_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxNew.SendToBack();
-            ChangeBtnFace(14, 0);
+            ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入新增按钮
         private void picBoxNew_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxNew.BringToFront();
-            ChangeBtnFace(14, 1);
+            ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_BIG);
         }
 
         //修改密码按钮
         private void picBoxChPwd_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(15);
+            ChangeBtnFlash((int)btnList.CHGPWD_BTN);
 
             frmChangePwd frm = new frmChangePwd();
             frm.StartPosition = FormStartPosition.CenterParent;
@@ -748,20 +748,20 @@ namespace WELSALOR
         private void picBoxChPwd_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxChPwd.SendToBack();
-            ChangeBtnFace(15, 0);
+            ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入修改密码按钮
         private void picBoxChPwd_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxChPwd.BringToFront();
-            ChangeBtnFace(15, 1);
+            ChangeBtnFace((int)btnList.CHGPWD_BTN, (int)btnState.STATE_BIG);
         }
 
         //删除按钮
         private void picBoxDel_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(16);
+            ChangeBtnFlash((int)btnList.DEL_BTN);
 
             DelGrid(dgvSpMode, dgvHtMode, dgvSpTemp, dgvHtTemp, pmSave, m_CurGrid);
         }
@@ -770,14 +770,14 @@ namespace WELSALOR
         private void picBoxDel_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxDel.SendToBack();
-            ChangeBtnFace(16, 0);
+            ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入删除按钮
         private void picBoxDel_MouseEnter(object sender, System.EventArgs e)
         {
             picBoxDel.BringToFront();
-            ChangeBtnFace(16, 1);
+            ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_BIG);
         }
 
         //退出按钮
@@ -785,7 +785,7 @@ namespace WELSALOR
         {
             try
             {
-                ChangeBtnFlash(17);
+                ChangeBtnFlash((int)btnList.EXIT_BTN);
                 this.Close();
                 //基础界面得到显示。
                 parentForm.Show();
@@ -801,7 +801,7 @@ namespace WELSALOR
         private void picBoxExit_MouseLeave(object sender, System.EventArgs e)
         {
             picBoxExit.SendToBack();
-            ChangeBtnFace(17, 0);
+            ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_SMALL);
         }
 
         //当鼠标进入退出按钮
@@ -811,7 +811,7 @@ namespace WELSALOR
             picBoxExit.BringToFront();
             try
             {
-                ChangeBtnFace(17, 1);
+                ChangeBtnFace((int)btnList.EXIT_BTN, (int)btnState.STATE_BIG);
 
             }
             catch (Exception)
@@ -833,7 +833,7 @@ namespace WELSALOR
             if (this.picBoxSetDate.Enabled)
             {
                 this.picBoxSetDate.BringToFront();
-                ChangeBtnFace(22, 1);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_BIG);
             }
            
         }
@@ -843,14 +843,14 @@ namespace WELSALOR
             if (this.picBoxSetDate.Enabled)
             {
                 this.picBoxSetDate.SendToBack();
-                ChangeBtnFace(22, 0);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_SMALL);
             }
         }
 
         //串口按钮
         private void picBoxCom_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(6);
+            ChangeBtnFlash((int)btnList.COMNO_BTN);
         }
 
         //当鼠标离开串口按钮
@@ -887,7 +887,7 @@ namespace WELSALOR
         //串口标签
         private void labCOM_Click(object sender, System.EventArgs e)
         {
-            ChangeBtnFlash(6);
+            ChangeBtnFlash((int)btnList.COMNO_BTN);
         }
 
         //当鼠标离开串口标签
@@ -932,7 +932,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 3;
+            m_CurGrid = (int)MenuIndex.MENU_USERINFO;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -949,7 +949,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 4;
+            m_CurGrid = (int)MenuIndex.MENU_ENCRYPT;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -966,7 +966,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 5;
+            m_CurGrid = (int)MenuIndex.MENU_FACTSYSTEM;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -983,7 +983,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 6;
+            m_CurGrid = (int)MenuIndex.MENU_FACTMOTOR;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1000,7 +1000,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 7;
+            m_CurGrid = (int)MenuIndex.MENU_FACTMOTORDIS;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1017,7 +1017,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 8;
+            m_CurGrid = (int)MenuIndex.MENU_FACTCAMERA;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1034,7 +1034,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 9;
+            m_CurGrid = (int)MenuIndex.MENU_SPOPTION;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 
@@ -1051,7 +1051,7 @@ namespace WELSALOR
                 return;
             }
             m_OldGrid = m_CurGrid;
-            m_CurGrid = 10;
+            m_CurGrid = (int)MenuIndex.MENU_MACHINE;
             ChangeGrid(m_CurGrid, m_OldGrid);
         }
 

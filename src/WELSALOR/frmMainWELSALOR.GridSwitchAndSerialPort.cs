@@ -31,7 +31,7 @@ namespace WELSALOR
             bChanging = true;
 
             //先临时保存表格
-            if (SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp") != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (SaveParFile(BeltarixUtils.strPathTemplate + "F12Temp") != (int)MsgIndex.MSG_OK)
             {
                 m_CurGrid = oldGrid;
                 bChanging = false;
@@ -42,11 +42,11 @@ namespace WELSALOR
             OpenParFile(BeltarixUtils.strPathTemplate + "F12Temp", m_curLangFile, true);
 
             //画表格
-            m_pGrid[curGrid].Left = m_pGrid[0].Left;
-            m_pGrid[curGrid].Top = m_pGrid[0].Top;
-            m_pGrid[curGrid].Width = m_pGrid[0].Width;
-            m_pGrid[curGrid].Height = m_pGrid[0].Height;
-            m_pGrid[curGrid].Location = m_pGrid[0].Location;
+            m_pGrid[curGrid].Left = m_pGrid[(int)MenuIndex.MENU_SPMODE].Left;
+            m_pGrid[curGrid].Top = m_pGrid[(int)MenuIndex.MENU_SPMODE].Top;
+            m_pGrid[curGrid].Width = m_pGrid[(int)MenuIndex.MENU_SPMODE].Width;
+            m_pGrid[curGrid].Height = m_pGrid[(int)MenuIndex.MENU_SPMODE].Height;
+            m_pGrid[curGrid].Location = m_pGrid[(int)MenuIndex.MENU_SPMODE].Location;
 
 
             // An empty grid has no cell 0,0, so the current cell is only set when at least one row
@@ -78,7 +78,7 @@ namespace WELSALOR
 
             // Grids 0, 1, 11 and 12 allow new and deleted rows, and only once a full parameter set
             // has been received.
-            if (curGrid == 0 || curGrid == 1 || curGrid == 11 || curGrid == 12)
+            if (curGrid == (int)MenuIndex.MENU_SPMODE || curGrid == (int)MenuIndex.MENU_HTMODE || curGrid == (int)MenuIndex.MENU_SPTEMP || curGrid == (int)MenuIndex.MENU_HTTEMP)
             {
                 //熔接和加热模式可以插入新行和删除行
                 if (m_Received)
@@ -88,8 +88,8 @@ namespace WELSALOR
                     picBoxDel.Enabled = true;
 
                     //熔接和加热模式插入新行和删除行定义为绿色
-                    ChangeBtnFace(14, 0);
-                    ChangeBtnFace(16, 0);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
                 }
                 else
                 {
@@ -98,8 +98,8 @@ namespace WELSALOR
                     picBoxDel.Enabled = false;
 
                     //熔接和加热模式插入新行和删除行定义为灰色
-                    ChangeBtnFace(14, 3);
-                    ChangeBtnFace(16, 3);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
                 }
             }
             else
@@ -109,8 +109,8 @@ namespace WELSALOR
                 picBoxDel.Enabled = false;
 
                 //熔接和加热模式插入新行和删除行定义为灰色
-                ChangeBtnFace(14, 3);
-                ChangeBtnFace(16, 3);
+                ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_DISNABLE);
+                ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_DISNABLE);
             }
 
             // Grids 3 to 10 are the parameter pages; they get the side menu and, after data has
@@ -129,7 +129,7 @@ namespace WELSALOR
                     picBoxInit.Enabled = true;
 
                     //按钮操作
-                    ChangeBtnFace(13, 0);
+                    ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
                 }
             }
             else
@@ -142,7 +142,7 @@ namespace WELSALOR
                 picBoxInit.Enabled = false;
 
                 //按钮操作
-                ChangeBtnFace(13, 3);
+                ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_DISNABLE);
             }
 
             bChanging = false;
@@ -155,7 +155,7 @@ namespace WELSALOR
             // With bLoadData false no file is read and ReadParFile returns MSG_OK, so only the
             // language text of the grid is refreshed.
             int ret = ReadParFile(p, fileName, bLoadData);
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
@@ -184,12 +184,12 @@ namespace WELSALOR
                     break;
             }
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存表格到参数文件
@@ -217,37 +217,37 @@ namespace WELSALOR
                 {
                     case (int)MenuIndex.MENU_SPMODE:
                         ret = CheckSpliceModeGrid(spGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_SPMODE);
+                            return (int)ErrorCodeParGrid.PARATYPE_SPMODE;
                         }
                         break;
                     case (int)MenuIndex.MENU_HTMODE:
                         ret = CheckHeaterModeGrid(htGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_HTMODE);
+                            return (int)ErrorCodeParGrid.PARATYPE_HTMODE;
                         }
                         break;
                     case (int)MenuIndex.MENU_SPTEMP:
                         ret = CheckSpTempGrid(spTempGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_SPTEMP);
+                            return (int)ErrorCodeParGrid.PARATYPE_SPTEMP;
                         }
                         break;
                     case (int)MenuIndex.MENU_HTTEMP:
                         ret = CheckHtTempGrid(htTempGrid, p);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
-                            return Convert.ToInt32(ErrorCodeParGrid.PARATYPE_HTTEMP);
+                            return (int)ErrorCodeParGrid.PARATYPE_HTTEMP;
                         }
                         break;
                     default:
                         // Parameter pages return the code from CheckParametersGrid itself, unlike
                         // the fixed per-type codes above, so callers can tell which page failed.
                         ret = CheckParametersGrid(prGrid, p, index);
-                        if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+                        if (ret != (int)MsgIndex.MSG_OK)
                         {
                             return ret;
                         }
@@ -259,12 +259,12 @@ namespace WELSALOR
             // checked values that go to disk here.
             ret = SaveParFile(pmSave, fileName);
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存表格到参数文件
@@ -272,12 +272,12 @@ namespace WELSALOR
         {
             int ret = SaveGrid(dgvSpMode, dgvHtMode, parTabGrids, dgvRecord, dgvSpTemp, dgvHtTemp, pmSave, fileName);
 
-            if (ret != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret != (int)MsgIndex.MSG_OK)
             {
                 return ret;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //保存参数到文件
@@ -288,12 +288,12 @@ namespace WELSALOR
             try
             {
                 File.WriteAllBytes(fileName, BeltarixUtils.StructToBytes(pm));
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             catch
             {
                 ShowMsg("Save file error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
         }
 
@@ -310,7 +310,7 @@ namespace WELSALOR
             int ret = LoadGrid(dgvSpMode, dgvHtMode, parTabGrids, dgvRecord, dgvSpTemp, dgvHtTemp,
                                Gpm, fileName, langFile, bLoadData);
 
-            if (ret == Convert.ToInt32(MsgIndex.MSG_OK))
+            if (ret == (int)MsgIndex.MSG_OK)
             {
                 // m_Received set to true here is what lets the row, save, send and factory restore
                 // buttons turn on elsewhere.
@@ -322,21 +322,21 @@ namespace WELSALOR
                 picBoxSetDate.Enabled = true;
 
                 //保存和下发定义为绿色
-                ChangeBtnFace(7, 0);
-                ChangeBtnFace(10, 0);
-                ChangeBtnFace(8, 0);
-                ChangeBtnFace(22, 0);
+                ChangeBtnFace((int)btnList.SAVE_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SEND_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SAVERD_BTN, (int)btnState.STATE_SMALL);
+                ChangeBtnFace((int)btnList.SETDATE_BIN, (int)btnState.STATE_SMALL);
 
                 // This only turns buttons on. On other menus they keep the state ChangeGrid last
                 // gave them.
-                if (m_CurGrid == 0 || m_CurGrid == 1 || m_CurGrid == 11 || m_CurGrid == 12)
+                if (m_CurGrid == (int)MenuIndex.MENU_SPMODE || m_CurGrid == (int)MenuIndex.MENU_HTMODE || m_CurGrid == (int)MenuIndex.MENU_SPTEMP || m_CurGrid == (int)MenuIndex.MENU_HTTEMP)
                 {
                     picBoxNew.Enabled = true;
                     picBoxDel.Enabled = true;
 
                     //熔接和加热模式插入新行和删除行定义为绿色
-                    ChangeBtnFace(14, 0);
-                    ChangeBtnFace(16, 0);
+                    ChangeBtnFace((int)btnList.NEW_BTN, (int)btnState.STATE_SMALL);
+                    ChangeBtnFace((int)btnList.DEL_BTN, (int)btnState.STATE_SMALL);
                 }
 
                 if (m_CurGrid >= 3 && m_CurGrid <= 10)
@@ -347,10 +347,10 @@ namespace WELSALOR
                     picBoxInit.Enabled = true;
 
                     //恢复出厂设置定义为绿色
-                    ChangeBtnFace(13, 0);
+                    ChangeBtnFace((int)btnList.INIT_BTN, (int)btnState.STATE_SMALL);
                 }
 
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             else
             {
@@ -370,7 +370,7 @@ namespace WELSALOR
             if (!bLoadData)
             {
                 //仅读文件语言，不加载数据
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
 
             try
@@ -384,12 +384,12 @@ namespace WELSALOR
                 //更改保存文件地址
                 pmSave = Gpm;
 
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
             catch
             {
                 ShowMsg("Open file error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
         }
 
@@ -482,7 +482,7 @@ namespace WELSALOR
         //显示消息
         private void ShowMsg(string msg)
         {
-            frmShowMessage showmsg = new frmShowMessage(msg, Convert.ToInt32(ShowMessage.MB_OK));
+            frmShowMessage showmsg = new frmShowMessage(msg, (int)ShowMessage.MB_OK);
             showmsg.StartPosition = FormStartPosition.CenterParent;
             showmsg.ShowDialog();
         }
@@ -529,7 +529,7 @@ namespace WELSALOR
                     picBoxSaveRecord.Enabled = true;
                     picBoxSetDate.Enabled = true;
 
-                    if (m_CurGrid == 0 || m_CurGrid == 1 || m_CurGrid == 11 || m_CurGrid == 12)
+                    if (m_CurGrid == (int)MenuIndex.MENU_SPMODE || m_CurGrid == (int)MenuIndex.MENU_HTMODE || m_CurGrid == (int)MenuIndex.MENU_SPTEMP || m_CurGrid == (int)MenuIndex.MENU_HTTEMP)
                     {
                         //熔接和加热模式可以插入新行和删除行
                         picBoxNew.Enabled = true;
@@ -570,14 +570,14 @@ namespace WELSALOR
                 return;
             }
 
-            int leastpos;
+            int markerPos;
             //垂直滚动
             if (m_pGrid[m_CurGrid].RowCount > 1)
             {
-                leastpos = (int)(Row * MAX_HEIGHT_F / (m_pGrid[m_CurGrid].RowCount - 1));
-                if ((leastpos + 2) < MAX_HEIGHT)
+                markerPos = (int)(Row * MAX_HEIGHT_F / (m_pGrid[m_CurGrid].RowCount - 1));
+                if ((markerPos + 2) < MAX_HEIGHT)
                 {
-                    picBoxVPoint.Top = leastpos + 2;
+                    picBoxVPoint.Top = markerPos + 2;
                 }
                 else
                 {
@@ -587,10 +587,10 @@ namespace WELSALOR
             //水平滚动
             if (m_pGrid[m_CurGrid].ColumnCount > 1)
             {
-                leastpos = (int)(Col * MAX_WIDTH_F / (m_pGrid[m_CurGrid].ColumnCount - 1));
-                if ((leastpos + 2) < MAX_WIDTH)
+                markerPos = (int)(Col * MAX_WIDTH_F / (m_pGrid[m_CurGrid].ColumnCount - 1));
+                if ((markerPos + 2) < MAX_WIDTH)
                 {
-                    picBoxHPoint.Left = leastpos + 2;
+                    picBoxHPoint.Left = markerPos + 2;
                 }
                 else
                 {
@@ -737,40 +737,40 @@ namespace WELSALOR
         {
             switch (m_CurGrid)
             {
-                case 0:
+                case (int)MenuIndex.MENU_SPMODE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = spModeTipText[row];
                     break;
-                case 1:
+                case (int)MenuIndex.MENU_HTMODE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = htModeTipText[row];
                     break;
-                case 3:
+                case (int)MenuIndex.MENU_USERINFO:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = UserInfoTipText[row];
                     break;
-                case 4:
+                case (int)MenuIndex.MENU_ENCRYPT:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = EncryptTipText[row];
                     break;
-                case 5:
+                case (int)MenuIndex.MENU_FACTSYSTEM:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactSystemTipText[row];
                     break;
-                case 6:
+                case (int)MenuIndex.MENU_FACTMOTOR:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactMotorTipText[row];
                     break;
-                case 7:
+                case (int)MenuIndex.MENU_FACTMOTORDIS:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactMotorDisTipText[row];
                     break;
-                case 8:
+                case (int)MenuIndex.MENU_FACTCAMERA:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = FactCameraTipText[row];
                     break;
-                case 9:
+                case (int)MenuIndex.MENU_SPOPTION:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = OptionTipText[row];
                     break;
-                case 10:
+                case (int)MenuIndex.MENU_MACHINE:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = MachineTipText[row];
                     break;
-                case 11:
+                case (int)MenuIndex.MENU_SPTEMP:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = SpTempTipText[row];
                     break;
-                case 12:
+                case (int)MenuIndex.MENU_HTTEMP:
                     m_pGrid[m_CurGrid].Rows[row].Cells[col].ToolTipText = HtTempTipText[row];
                     break;
             }
@@ -926,33 +926,33 @@ namespace WELSALOR
         private int StartLinuxCom()
         {
             //打开串口
-            if (OpenComPort() != Convert.ToInt32(MsgIndex.MSG_OK))
+            if (OpenComPort() != (int)MsgIndex.MSG_OK)
             {
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             if (m_LinuxComStart)
             {
                 //如果上次启动成功
-                if (CheckHands() != Convert.ToInt32(MsgIndex.MSG_OK))
+                if (CheckHands() != (int)MsgIndex.MSG_OK)
                 {
                     ShowMsg("Please check connect then click ok to restart splicer com");
 
                     m_LinuxComStart = false;
 
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
             else
             {
                 //如果是首次握手
-                if (CheckHands() != Convert.ToInt32(MsgIndex.MSG_OK))
+                if (CheckHands() != (int)MsgIndex.MSG_OK)
                 {
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //检测linux是否已经正常启动
@@ -985,7 +985,7 @@ namespace WELSALOR
                     else
                     {
                         bStartAppFlag = false;
-                        return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                        return (int)MsgIndex.MSG_RETURN;
                     }
                 }
 
@@ -998,13 +998,13 @@ namespace WELSALOR
                 {
                     ShowMsg("Splicer not respond");
                     bStartAppFlag = false;
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
             bStartAppFlag = false;
             m_LinuxComStart = true;
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //发送解锁命令
@@ -1029,7 +1029,7 @@ namespace WELSALOR
             {
                 bUnlockMachineFlag = false;
                 CloseComPort();
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             Thread.Sleep(10);
@@ -1045,11 +1045,11 @@ namespace WELSALOR
                 {
                     ShowMsg("Splicer not respond");
                     bUnlockMachineFlag = false;
-                    return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                    return (int)MsgIndex.MSG_RETURN;
                 }
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //打开串口
@@ -1058,13 +1058,13 @@ namespace WELSALOR
             // An open port is reused as it is, even if m_ComNo has changed since it was opened.
             if (serialPort.IsOpen)
             {
-                return Convert.ToInt32(MsgIndex.MSG_OK);
+                return (int)MsgIndex.MSG_OK;
             }
 
             if (m_ComNo == String.Empty)
             {
                 ShowMsg("Please select com port");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
             serialPort.PortName = m_ComNo;
@@ -1079,10 +1079,10 @@ namespace WELSALOR
             if (!serialPort.IsOpen)
             {
                 ShowMsg("Port open error");
-                return Convert.ToInt32(MsgIndex.MSG_RETURN);
+                return (int)MsgIndex.MSG_RETURN;
             }
 
-            return Convert.ToInt32(MsgIndex.MSG_OK);
+            return (int)MsgIndex.MSG_OK;
         }
 
         //关闭串口
@@ -1213,27 +1213,27 @@ namespace WELSALOR
                 return;
             }
 
-            DataGridView mydgv = (DataGridView)sender;
+            DataGridView dgv = (DataGridView)sender;
 
             int y, x;
 
-            if (mydgv.CurrentCell != null)
+            if (dgv.CurrentCell != null)
             {
-                x = mydgv.CurrentCell.ColumnIndex;
-                y = mydgv.CurrentCell.RowIndex;
+                x = dgv.CurrentCell.ColumnIndex;
+                y = dgv.CurrentCell.RowIndex;
 
                 if (e.Delta > 0)
                 {
                     if (y > 0)
                     {
-                        mydgv.CurrentCell = mydgv[x, y - 1];
+                        dgv.CurrentCell = dgv[x, y - 1];
                     }
                 }
                 else
                 {
-                    if (y < mydgv.Rows.Count - 1)
+                    if (y < dgv.Rows.Count - 1)
                     {
-                        mydgv.CurrentCell = mydgv[x, y + 1];
+                        dgv.CurrentCell = dgv[x, y + 1];
                     }
                 }
             }
@@ -1299,7 +1299,7 @@ namespace WELSALOR
                 return;
             }
 
-            if (m_CurGrid != Convert.ToInt32(MenuIndex.MENU_SPMODE))
+            if (m_CurGrid != (int)MenuIndex.MENU_SPMODE)
             {
                 return;
             }
@@ -1314,13 +1314,13 @@ namespace WELSALOR
             // Display-only, on/off and list rows are not checked. Text rows are limited to max
             // characters, not counting NUL characters. Every other row must parse as a number
             // within min and max.
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || SpMode[g_CurRow].type == 8 || SpMode[g_CurRow].type == 9)
+            if (SpMode[g_CurRow].type == (int)EditType.DIS_ALPHA || SpMode[g_CurRow].type == (int)EditType.DIS_HEX || SpMode[g_CurRow].type == 8 || SpMode[g_CurRow].type == 9)
             {
                 return;
             }
 
             //类型是字符串
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (SpMode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 if (e.FormattedValue.ToString().Replace("\0", null).Length > SpMode[g_CurRow].max)
                 {
@@ -1368,13 +1368,13 @@ namespace WELSALOR
 
             tabStruct[] SpMode = SpMode_Table;
 
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || SpMode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            if (SpMode[g_CurRow].type == (int)EditType.DIS_ALPHA || SpMode[g_CurRow].type == (int)EditType.DIS_HEX)
             {
                 return;
             }
 
             //字符串类型
-            if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (SpMode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 e.Handled = false;
                 return;
@@ -1389,7 +1389,7 @@ namespace WELSALOR
                     e.Handled = false;
                 }
             }
-            else if (SpMode[g_CurRow].type == Convert.ToInt32(EditType.INC_FLOAT))
+            else if (SpMode[g_CurRow].type == (int)EditType.INC_FLOAT)
             {
                 if ((e.KeyChar >= '0' && e.KeyChar <= '9') || e.KeyChar == 0x08 || e.KeyChar == 0x0d || e.KeyChar == 0x2E)
                 {
@@ -1416,7 +1416,7 @@ namespace WELSALOR
                 return;
             }
 
-            if (m_CurGrid != Convert.ToInt32(MenuIndex.MENU_HTMODE))
+            if (m_CurGrid != (int)MenuIndex.MENU_HTMODE)
             {
                 return;
             }
@@ -1428,13 +1428,13 @@ namespace WELSALOR
 
             tabStruct[] htmode = HtMode_Table;
 
-            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || htmode[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX) || htmode[g_CurRow].type == 8 || htmode[g_CurRow].type == 9)
+            if (htmode[g_CurRow].type == (int)EditType.DIS_ALPHA || htmode[g_CurRow].type == (int)EditType.DIS_HEX || htmode[g_CurRow].type == 8 || htmode[g_CurRow].type == 9)
             {
                 return;
             }
 
             //字符串类型
-            if (htmode[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (htmode[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 if (e.FormattedValue.ToString().Replace("\0", null).Length > htmode[g_CurRow].max)
                 {
@@ -1476,13 +1476,13 @@ namespace WELSALOR
             bEditingCell = true;
             e.Handled = true;
 
-            if (HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.DIS_ALPHA) || HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.DIS_HEX))
+            if (HtMode_Table[g_CurRow].type == (int)EditType.DIS_ALPHA || HtMode_Table[g_CurRow].type == (int)EditType.DIS_HEX)
             {
                 return;
             }
 
             //字符串类型
-            if (HtMode_Table[g_CurRow].type == Convert.ToInt32(EditType.INC_ALPHA))
+            if (HtMode_Table[g_CurRow].type == (int)EditType.INC_ALPHA)
             {
                 e.Handled = false;
                 return;
