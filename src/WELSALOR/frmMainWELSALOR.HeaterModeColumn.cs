@@ -53,7 +53,7 @@ namespace WELSALOR
 							Grid.Rows[i].Cells[Cnt].Value = p.HeaterMode[Cnt].wCoolingTime;
 							break;
 						case "EditTemplateName":
-							// The edit-permission values are cast straight to an index into
+							// The edit-permission values are used straight as an index into
 							// str_Enable, so each must stay within that array's length.
 							Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterMode[Cnt].propModeProp.TemplateName];
 							break;

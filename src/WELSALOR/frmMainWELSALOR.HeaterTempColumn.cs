@@ -35,7 +35,7 @@ namespace WELSALOR
                     switch (tab[i].strFlag)
                     {
                         case "EditTemplateName":
-                            // The property flag is cast to int and used as an index into
+                            // The property flag is used as an index into
                             // str_Enable, so its value must lie within that array's bounds or an
                             // IndexOutOfRangeException is thrown.
                             Grid.Rows[i].Cells[Cnt].Value = str_Enable[p.HeaterTemp[Cnt].propModeProp.TemplateName]; break;
